@@ -1,0 +1,8 @@
+namespace Crystal.Account.AccountGroupFeature;
+
+public interface AccountGroupServiceInterface
+{
+	Task Create(AccountGroupCreateDto accountGroupCreateDto);
+
+	Task Update(AccountGroupUpdateDto accountGroupCreateDto);
+}

@@ -1,0 +1,6 @@
+namespace Crystal.Account.Uow;
+
+public interface AccountUnitOfWorkInterface
+{
+	Task SaveChangesAsync(CancellationToken t);
+}

@@ -1,0 +1,6 @@
+namespace Crystal.Account.UserFeature;
+
+public interface AccountUserRepositoryInterface
+{
+	Task<AccountUser> GetByIdAsync(long id);
+}

@@ -1,0 +1,4 @@
+namespace Crystal.Account.TransactionFeature;
+
+public class NoAccountsInEitherSideException(string message = "No ledgers in either side of transaction")
+    : Exception(message);

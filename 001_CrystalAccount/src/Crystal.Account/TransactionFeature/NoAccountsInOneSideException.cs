@@ -1,0 +1,3 @@
+namespace Crystal.Account.TransactionFeature;
+
+public class NoAccountsInOneSideException(string message = "No ledgers in one side") : Exception(message);

@@ -1,0 +1,8 @@
+namespace Crystal.Account.TransactionFeature;
+
+public class TransactionItemDto
+{
+    public long AccountId { get; set; }
+
+    public decimal Amount { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.Account.AccountOpeningSetup
+{
+    public class AccountOpeningSetupResponseApiModel
+    {
+        public string OpeningDate { get; set; }
+    }
+}

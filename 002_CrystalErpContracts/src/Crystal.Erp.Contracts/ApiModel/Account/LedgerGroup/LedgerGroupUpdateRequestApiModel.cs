@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.Account.LedgerGroup
+{
+    public class LedgerGroupUpdateRequestApiModel : LedgerGroupCreateRequestApiModel
+    {
+        public long LedgerGroupId { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using Crystal.Account.Enum;
+using System.ComponentModel.DataAnnotations;
+
+namespace Crystal.Erp.Contracts.ApiModel.Account.ProfitAndLoss
+{
+    public class ProfitAndLossFilterRequestApiModel
+    {
+        public long? LedgerGroupId { get; set; }
+        public string AdOrBsChooser { get; set; } = null!;
+        public DateTime? FromDateAd { get; set; } = null;
+        public DateTime? ToDateAd { get; set; } = null;
+        public string? FromDateBs { get; set; } = null;
+        public string? ToDateBs { get; set; } = null;
+
+        [AllowedValues("Include", "Exclude")]
+        public string IncludeZeroBalance { get; set; } = "Include";
+    }
+}

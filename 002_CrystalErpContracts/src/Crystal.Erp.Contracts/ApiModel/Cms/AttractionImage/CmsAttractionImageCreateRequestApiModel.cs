@@ -1,0 +1,10 @@
+namespace Crystal.Erp.Contracts.ApiModel.Cms.AttractionImage;
+
+public class CmsAttractionImageCreateRequestApiModel
+{
+    public long AttractionId { get; set; }
+
+    public string Title { get; set; } = null!;
+
+    public string? Link { get; set; }
+}

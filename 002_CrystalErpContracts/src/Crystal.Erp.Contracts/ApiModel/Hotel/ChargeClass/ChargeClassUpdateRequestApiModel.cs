@@ -1,0 +1,9 @@
+namespace Crystal.Erp.Contracts.ApiModel.Hotel.ChargeClass
+{
+    public class ChargeClassUpdateRequestApiModel : ChargeClassCreateRequestApiModel
+    {
+
+        public long Id { get; set; }
+
+    }
+}

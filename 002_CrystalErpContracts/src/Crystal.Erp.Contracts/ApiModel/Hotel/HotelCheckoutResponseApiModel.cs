@@ -1,0 +1,6 @@
+namespace Crystal.Erp.Contracts.ApiModel.Hotel
+{
+    public class HotelCheckoutResponseApiModel
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace Crystal.Erp.Contracts.ApiModel.Hotel;
+
+public class HotelOrderShiftClosingResponseApiModel
+{
+    public string? CompanyName { get; set; }
+    public string? CompanyAddress { get; set; }
+    public string? UserName { get; set; }
+    public string? NepaliDate { get; set; }
+    public DateTime PrintedOn { get; set; }
+    public string? ShiftDuration { get; set; }
+    public string? StoreName { get; set; }
+    public decimal OldPaymentAmount { get; set; }
+    public long CounterNo { get; protected set; } = 101;
+    public long TotalSoldUnits { get; set; }
+    public long TotalTransactionCount { get; set; }
+    public decimal AverageSalesAmount { get; set; }
+    public decimal TotalCashTransactionAmount { get; set; }
+    public decimal TotalCreditTransactionAmount { get; set; }
+    public decimal TotalCardTransactionAmount { get; set; }
+    public decimal TotalVoucherTransactionAmount { get; set; }
+    public decimal TotalSalesAmount { get=> TotalCardTransactionAmount + TotalCashTransactionAmount+ TotalCreditTransactionAmount+TotalVoucherTransactionAmount; protected set { } }
+    public decimal TotalCashBalance { get=>  TotalCashTransactionAmount; protected set { } }
+    public decimal InitialCashBalance { get; set; }
+    public decimal FinalCashBalance { get; set; }
+}

@@ -1,0 +1,15 @@
+namespace Crystal.Erp.Contracts.ApiModel.Hotel.Shift;
+
+public class HotelOrderShiftCreateResponseApiModel
+{
+    public const string TypeRestaurant = "HOTEL";
+
+    public long OrderShiftId { get; set; }
+    public decimal OrderShiftOpeningAmount { get; set; }
+    public decimal? OrderShiftClosingAmount { get; set; }
+    public long StartedBy { get; set; }
+    public long BranchId { get; set; }
+    public DateTime StartedTime { get; set; }
+    public DateTime? ClosedTime { get; set; }
+    public decimal OldPaymentAmount { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace Crystal.Erp.Contracts.ApiModel.Hotel.VacantRoom
+{
+    public class VacantRoomDto
+    {
+        public string RoomName { get; set; }
+        public string RoomClass { get; set; }
+        public string RoomType { get; set; }
+        public string Branch { get; set; }
+        public string HouseKeepingStatus { get; set; }
+
+    }
+}

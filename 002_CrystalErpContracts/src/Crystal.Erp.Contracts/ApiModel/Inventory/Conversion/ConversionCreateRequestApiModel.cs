@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace Crystal.Erp.Contracts.ApiModel.Inventory.Conversion;
+
+public class ConversionCreateRequestApiModel
+{
+    public long BranchId { get; set; }
+    public long StoreId { get; set; }
+    public string? Remark { get; set; }
+    public string? AdOrBsChooser { get; set; }
+    public string? NpTransactionDate { get; set; }
+    public DateTime? EnTransactionDate { get; set; }
+    public List<ConversionItemCreateRequestApiModel> Items { get; set; } = new();
+}

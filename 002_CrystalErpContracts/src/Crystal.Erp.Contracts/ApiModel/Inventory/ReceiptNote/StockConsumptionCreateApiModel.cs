@@ -1,0 +1,18 @@
+namespace Crystal.Erp.Contracts.ApiModel.Inventory.ReceiptNote
+{
+    public class StockConsumptionCreateApiModel
+    {
+        public long BranchId { get; set; }
+        public long StoreId { get; set; }
+        public string TransactionDate { get; set; }
+        public string Remark { get; set; }
+        public List<StockConsumptionItemCreateApiModel> Items { get; set; } = new List<StockConsumptionItemCreateApiModel>();
+    }
+
+    public class StockConsumptionItemCreateApiModel
+    {
+        public long VariantId { get; set; }
+        public long UnitId { get; set; }
+        public decimal Quantity { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Crystal.Erp.Contracts.ApiModel.Inventory.ReceiptNote
+{
+    public class StockConsumptionItemUpdateApiModel
+    {
+        public long Id { get; set; }
+        public long VariantId { get; set; }
+        public long UnitId { get; set; }
+        public decimal Quantity { get; set; }
+        public string Status { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Crystal.Erp.Contracts.ApiModel.Inventory.Store;
+
+public class StoreUpdateRequestApiModel
+{
+    public string? Name { get; set; }
+    public long BranchId { get; set; }
+    public string? Type { get; set; }
+    public long StoreId { get; set; }
+}

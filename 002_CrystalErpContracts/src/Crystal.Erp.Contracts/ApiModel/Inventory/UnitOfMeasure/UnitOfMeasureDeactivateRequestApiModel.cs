@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.Inventory.UnitOfMeasure;
+
+public class UnitOfMeasureDeactivateRequestApiModel
+{
+    public string? Status { get; set; }
+    public long Id { get; set; }
+}

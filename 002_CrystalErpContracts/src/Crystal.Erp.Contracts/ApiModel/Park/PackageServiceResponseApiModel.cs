@@ -1,0 +1,12 @@
+namespace Crystal.Erp.Contracts.ApiModel.Park
+{
+    public class PackageServiceResponseApiModel
+    {
+        public long PackageServiceId { get; set; }
+        public ServiceResponseApiModel Service { get; set; }
+        public long PackageId { get; set; }
+        public string Status { get; set; }
+        public DateTime AddedOn { get; set; }
+        public DateTime? RemovedOn { get; set; }
+    }
+}

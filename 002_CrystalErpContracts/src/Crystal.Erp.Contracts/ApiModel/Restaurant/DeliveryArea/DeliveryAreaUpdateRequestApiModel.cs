@@ -1,0 +1,10 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.DeliveryArea;
+
+public class DeliveryAreaUpdateRequestApiModel
+{
+    public long Id { get; set; }
+    public long BranchId { get; set; }
+    public decimal DeliveryCharge { get; set; }
+    public string Name { get; set; }
+    public string? Description { get; set; }
+}

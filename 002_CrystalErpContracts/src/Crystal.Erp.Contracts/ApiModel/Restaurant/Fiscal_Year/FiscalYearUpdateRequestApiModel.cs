@@ -1,0 +1,6 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.FiscalYear;
+
+public class FiscalYearUpdateRequestApiModel : FiscalYearCreateRequestApiModel
+{
+    public int FiscalYearId { get; set; }
+}

@@ -1,0 +1,8 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.MenuItem
+{
+    public class TableOrderTransferItemRequestApiModel
+    {
+        public long MenuItemId { get; set; }
+        public decimal Quantity { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant;
+
+public class MenuItemComplementaryRequestApiModel
+{
+    public long MenuItemId { get; set; }
+    public decimal Rate { get; set; }
+}

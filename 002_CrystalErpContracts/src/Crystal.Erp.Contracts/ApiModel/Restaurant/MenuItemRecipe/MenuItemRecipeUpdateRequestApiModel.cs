@@ -1,0 +1,6 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.MenuItemRecipe;
+
+public class MenuItemRecipeUpdateRequestApiModel : MenuItemRecipeCreateRequestApiModel
+{
+    public int Id { get; set; }
+}

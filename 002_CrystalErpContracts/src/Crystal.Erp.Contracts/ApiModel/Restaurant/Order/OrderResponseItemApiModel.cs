@@ -1,0 +1,173 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
+{
+    public class OrderResponseItemApiModel
+    {
+        public const string BackgroundColorUnsaved = "#ffffff";
+        public const string BackgroundColorSynced = "#28a745";
+        public const string BackgroundColorOverdue = "#dc3545";
+        public const string TextColorUnsaved  = "#212529";
+        public const string TextColorSynced  = "#ffffff";
+        public const string TextColorOverdue  = "#ffffff";
+        public const string StatusReceived = "RECEIVED";
+        public const string StatusCompleted = "COMPLETED";
+        public const string StatusCancelled = "CANCELLED";
+        public const string StatusDelivered = "DELIVERED";
+        public const string StatusPendingApproval = "PENDINGAPPROVAL";
+
+        public OrderResponseItemApiModel() 
+        {
+            this.MenuItemGuid = Guid.NewGuid().ToString();
+            this.ClientSideOrderCreatedOn = DateTime.Now;
+            this.Status = StatusReceived;
+            this.OrderCreatedOn = DateTime.Now;
+
+        }
+        
+
+        /// <summary>
+        /// For create order only
+        /// </summary>
+        public OrderResponseItemApiModel(string menuItemName, long menuItemId, decimal rate, int quantity, long orderItemTakenByUserId, string remarks = null)
+        {
+            this.MenuItemName = menuItemName;
+            this.MenuItemId = menuItemId;
+            this.Rate = rate;
+            this.Quantity = quantity;
+            this.MenuItemGuid = Guid.NewGuid().ToString();
+            this.Status = StatusReceived;
+            this.CalculateAmount(rate, quantity);
+            this.ClientSideOrderCreatedOn = DateTime.Now;
+            this.OrderCreatedOn = DateTime.Now;
+            this.OrderItemTakenByUserId = orderItemTakenByUserId;
+            this.Remarks = remarks;
+        }
+        public long OrderItemId { get; set; }
+        public int Quantity { get; set; }
+        public string OrderItemTakenByUserName { get; set; }
+        public decimal Rate { get; set; }
+        public decimal Amount { get; set; }
+        public long MenuItemId { get; set; }
+        public long BranchMenuItemId { get; set; }
+        public string DeliveryType { get; set; }
+        public string DeliveredByUserName { get; set; }
+        public long DepartmentId { get; set; }
+        public string DepartmentName { get; set; }
+        public long MenuItemCourseId { get; set; }
+        public long? MenuItemCoursePosition { get; set; }
+        public long OrderItemTakenByUserId { get; set; }
+        public string MenuItemCourseName { get; set; }
+        public string MenuItemGuid { get; set; }
+        public bool Splitted { get; set; }
+
+        
+        public string MenuItemName { get; set; }
+        public string Status { get; set; }
+        public string Remarks { get; set; }
+        public DateTime OrderCreatedOn { get; set; }
+        public DateTime? OrderCancelledOn { get; set; }
+        public DateTime ClientSideOrderCreatedOn { get; set; }
+        public string CancelledByUserName { get; set; }
+        public long CancelledByUserId { get; set; }
+        
+        public long ReceivedByUserId { get; set; }
+        
+        public string ReceiverName { get; set; }
+        public bool OrderReadyStatus { get; set; }
+        public bool IsTransferedItem { get; set; }
+        public bool IsKotPrinted { get; set; }
+        public bool IsCancelKotPrinted { get; set; }
+        public bool IsComplementary { get; set; }
+        public DateTime? OrderReadyOn { get; set; }
+        public long BatchNo { get; set; }
+        public string CancellationAuthorizeKey { get; set; }
+        public long? CancellationAuthorizedByUserId { get; set; }
+        public string DeliveryStatus { get; set; }
+        public DateTime? DeliveredOn { get; set; }
+        public long? DeliveredByUserId { get; set; }
+
+        public string ElapsedTime { get => GetElapsedTime();
+            protected set { } }
+        public string TextColor { get
+            {
+                var elapsed = DateTime.Now - this.OrderCreatedOn;
+                if(this.OrderItemId == 0)
+                    return TextColorUnsaved;
+                if (elapsed.TotalMinutes > this.GetStandardTime())
+                    return TextColorOverdue;
+                return TextColorOverdue;//synced color
+
+            }
+
+            private set { }
+
+        }
+
+        public string BackgroundColor
+        {
+            get
+            {
+                var elapsed = DateTime.Now - this.OrderCreatedOn;
+                if (this.OrderItemId == 0)
+                    return BackgroundColorUnsaved;
+                if (elapsed.TotalMinutes > this.GetStandardTime())
+                    return BackgroundColorOverdue;
+                return BackgroundColorSynced;//synced color
+
+            }
+
+            private set { }
+        }
+
+        
+        public bool IsReceived() {
+            return Status == StatusReceived;
+        }
+        public void MarkAsCancelled()
+        {
+            Status = StatusCancelled;
+        }
+        public void IncreaseQuantity(int quantity)
+        {
+            Quantity += quantity;
+            CalculateAmount(Rate, Quantity);
+        }
+        public void DecreaseQuantity(int quantity)
+        {
+            Quantity -= quantity;
+            CalculateAmount(Rate, Quantity);
+        }
+        private void CalculateAmount(decimal rate, int quantity)
+        {
+            Amount = rate * quantity;
+        }
+        public int GetStandardTime()
+        {
+            return 15;
+        }
+        public string GetElapsedTime()
+        {
+            var orderCreatedOn = ClientSideOrderCreatedOn;
+            var currentDateTime = DateTime.Now;
+            var timeSpan = currentDateTime - orderCreatedOn;
+            string elapsedTime = "";
+            if (timeSpan.TotalMinutes < 1)
+            {
+                elapsedTime += " a min";
+            }
+            else if (timeSpan.TotalMinutes >= 1 && timeSpan.TotalMinutes < 60)
+            {
+                elapsedTime = elapsedTime + timeSpan.Minutes + " min";
+            }
+            else if (timeSpan.TotalHours >= 1 && timeSpan.TotalHours < 24)
+            {
+                elapsedTime = elapsedTime + timeSpan.Hours + " hrs";
+            }
+            else if (timeSpan.TotalDays >= 0)
+            {
+                elapsedTime = elapsedTime + (int)(timeSpan.TotalDays) + " day";
+            }
+
+            return elapsedTime.Trim() + " ago";
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.OrderItemCancellation;
+
+public class OrderItemCancelConfirmationResponseApiModel
+{
+    public long BranchId { get; set; }
+    public bool ShouldShowConfirmation { get; set; }
+}

@@ -1,0 +1,10 @@
+namespace Crystal.Erp.Contracts.ApiModel.Sales.SalesInvoice;
+
+public class SalesInvoicePaymentMethodResponseApiModel
+{
+    public string Code { get; set; }
+    public decimal TenderedAmount { get; set; }
+    public decimal ReturnAmount { get; set; }
+    public string Name { get; set; }
+    public string Type { get; set; }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Crystal.Erp.Contracts.ApiModel.Subscription;
+
+public class SubscriptionTicketShiftResponseApiModel
+{
+    public long ShiftId { get; set; }
+    public string ShiftName { get; set; }
+    public string Description { get; set; }
+    public TimeSpan? StartTime { get; set; }
+    public TimeSpan? EndTime { get; set; }
+    public string Status { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.SystemCore.CompanInformation;
+
+public class AppLinkResponseApiModel
+{
+    public string AndroidAppLink { get; set; }
+    public string IosAppLink { get; set; }
+}

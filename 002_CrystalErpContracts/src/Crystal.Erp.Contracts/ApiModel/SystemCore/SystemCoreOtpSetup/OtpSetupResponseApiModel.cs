@@ -1,0 +1,6 @@
+namespace Crystal.Erp.Contracts.ApiModel.SystemCore.SystemCoreOtpSetup;
+
+public class OtpSetupResponseApiModel
+{
+    public string OtpTimeLimit { get; set; }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Crystal.Erp.Contracts.ApiModel.User
+{
+    public class AddRoleToUserRequestApiModel
+    {
+        public DateTime? ExpiryDate { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Crystal.Erp.Contracts.ApiModel.User.Role
+{
+    public class RoleListApiModel
+    {
+        public IList<RoleListApiModel> RoleList { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Crystal.Erp.Contracts.ApiModel.SendSmsToCustomer
+{
+    public class SendSmsToCustomerUpdateApiModel
+    {
+        public long Id { get; set; }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing;
+
+/// <summary>
+/// Interaction logic for MenuGroupContentView.xaml
+/// </summary>
+public partial class MenuGroupContentView : UserControl
+{
+    public MenuGroupContentView()
+    {
+        InitializeComponent();
+        Loaded += MenuCategoryContentView_Loaded;
+    }
+
+    private async void MenuCategoryContentView_Loaded(object sender, RoutedEventArgs e)
+    {
+        if ((DataContext as MenuGroupContentViewModel) is MenuGroupContentViewModel viewmodel)
+        {
+            await viewmodel.GetMenuGroupsAsync();
+        }
+    }
+}

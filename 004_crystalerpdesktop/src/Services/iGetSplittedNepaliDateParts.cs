@@ -1,0 +1,9 @@
+using System;
+
+namespace Crystal.DateConverter.Services
+{
+    public interface iGetSplittedNepaliDateParts
+    {
+       Tuple<int, int, int> getNepaliDatePartsFrom(string nepali_date);
+    }
+}

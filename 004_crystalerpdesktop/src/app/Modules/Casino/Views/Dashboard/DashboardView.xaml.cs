@@ -1,0 +1,64 @@
+using Crystal.ERP.Desktop.Helpers;
+
+using crystal.erp.desktop.Helpers;
+using crystal.erp.desktop.Modules.Casino.EventDispatchers;
+using crystal.erp.desktop.Modules.Casino.Views.GuestList;
+using crystal.erp.desktop.Properties;
+using crystal.erp.desktop.Views;
+
+using System;
+using System.Windows.Input;
+
+using Unity;
+
+namespace crystal.erp.desktop.Modules.Casino.Views.Dashboard;
+
+public class DashboardViewModel : ObservableBase
+{
+    public ICommand OpenGuestListCommand { get; }
+    public ICommand ClearCacheCommand { get; }
+    public ICommand UpdateDefaultCompanyWebsiteCommand { get; }
+
+    public DashboardViewModel()
+    {
+        App.Container.RegisterType<GuestEventDispatcher>(TypeLifetime.Singleton);
+
+        OpenGuestListCommand = new Command(_ =>
+        {
+            WindowHelper.OpenWindow<GuestListView>("Guests");
+        });
+
+        ClearCacheCommand = new Command(HandleClearCache);
+        UpdateDefaultCompanyWebsiteCommand = new Command(HandleUpdateDefaultCompanyWebsite);
+    }
+
+    private void HandleUpdateDefaultCompanyWebsite()
+    {
+        var result = UserInterfaceHelpers.Prompt("Update Company Website",
+            "If you have left the company website empty on your website, this will be used as a default website",
+            null, "OK");
+
+        if (result.IsCanceled)
+        {
+            return;
+        }
+
+        Settings.Default.CompanyWebsite = result.Value!;
+        App.Notification.Show("Company website saved!", Notification.Wpf.NotificationType.Success);
+    }
+
+    private void HandleClearCache()
+    {
+        try
+        {
+            FileHelpers.DeleteFolderContents("CASINO_CARD_IMAGES");
+            FileHelpers.DeleteFile("COMPANY_LOGO.png");
+            App.Notification.Show("Cache Cleared!", Notification.Wpf.NotificationType.Success);
+        }
+        catch (Exception ex)
+        {
+            App.LogError(ex);
+            App.Notification.Show("Could not clear cache", Notification.Wpf.NotificationType.Error);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using SQLite;
+
+namespace crystal.erp.desktop.Helpers.Database
+{
+    public interface ISQLite
+    {
+        SQLiteConnection GetConnection();
+
+        long GetSize();
+
+        bool DeleteCache();
+    }
+}

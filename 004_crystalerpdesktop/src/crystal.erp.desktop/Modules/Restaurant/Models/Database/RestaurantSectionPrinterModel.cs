@@ -1,0 +1,21 @@
+using SQLite;
+
+namespace crystal.erp.desktop.Modules.Restaurant.Models.Database
+{
+    public class RestaurantSectionPrinterModel
+    {
+        [PrimaryKey, AutoIncrement]
+        public int Id { get; set; }
+
+        [Indexed]
+        public long RestaurantSectionId { get; set; }
+
+        [Indexed]
+        public long AreaId { get; set; }
+
+        public string SectionName { get; set; }
+        public string AreaName { get; set; }
+        public string PrinterName { get; set; }
+        public bool IsDefault { get; set; }
+    }
+}

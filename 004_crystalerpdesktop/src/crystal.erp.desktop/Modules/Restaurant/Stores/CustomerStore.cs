@@ -1,0 +1,17 @@
+using Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantCustomer;
+
+namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+
+public class CustomerStore
+{
+    public event Action<RestaurantCustomerResponseApiModel> Selected;
+    public event Action? Created;
+    public void NotifySelected(RestaurantCustomerResponseApiModel customer)
+    {
+        Selected?.Invoke(customer);
+    }
+    public void NotifyAdded()
+    {
+        Created?.Invoke();
+    }
+}

@@ -1,0 +1,12 @@
+using crystal.erp.desktop.Modules.Restaurant.ViewModels;
+
+namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+
+public class PendingSplitAddRemarksStore
+{
+    public event Action<List<OrderItemViewModel>>? Splitted;
+    public void NotifySplit(List<OrderItemViewModel> orderItems)
+    {
+        Splitted?.Invoke(orderItems);
+    }
+}

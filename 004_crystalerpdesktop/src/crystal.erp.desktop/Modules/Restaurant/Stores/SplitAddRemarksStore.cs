@@ -1,0 +1,10 @@
+namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+
+public class SplitAddRemarksStore
+{
+    public event Action? Splitted;
+    public void NotifySplit()
+    {
+        Splitted?.Invoke();
+    }
+}

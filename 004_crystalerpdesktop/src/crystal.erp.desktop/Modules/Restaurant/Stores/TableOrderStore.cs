@@ -1,0 +1,25 @@
+namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+
+public class TableOrderStore
+{
+    public event Action? OrderSaved;
+    public event Action? OrderCancelled;
+    public event Action? CheckoutCompleted;
+    public event Action? Delivered;
+    public void NotifyOrderSaved()
+    {
+        OrderSaved?.Invoke();
+    }
+    public void NotifyOrderCancelled()
+    {
+        OrderCancelled?.Invoke();
+    }
+    public void NotifyCheckoutComplete()
+    {
+        CheckoutCompleted?.Invoke();
+    }
+    public void NotifyDelivered()
+    {
+        Delivered?.Invoke();
+    }
+}

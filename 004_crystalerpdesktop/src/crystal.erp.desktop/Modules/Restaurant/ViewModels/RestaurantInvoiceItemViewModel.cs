@@ -1,0 +1,32 @@
+using crystal.erp.desktop.Helpers;
+using crystal.erp.desktop.Modules.Restaurant.Views;
+using Crystal.Erp.Contracts.ApiModel;
+
+using System.Windows.Input;
+
+namespace crystal.erp.desktop.Modules.Restaurant.ViewModels;
+
+public class RestaurantInvoiceItemViewModel
+{
+    public long BillId { get; set; }
+    public string CustomerName { get; set; }
+    public decimal OrderTotal { get; set; }
+    public decimal Discount { get; set; }
+    public decimal TenderedAmount { get; set; }
+    public decimal ReturnedAmount { get; set; }
+    public string TransactionDate { get; set; }
+    public string Status { get; set; }
+
+    public ICommand SendSmsEmailCommand { get; }
+
+    public RestaurantInvoiceItemViewModel()
+    {
+        SendSmsEmailCommand = new Command(_ =>
+        {
+            WindowHelper.PushWindow("Send SMS / Email", new CheckoutCompleteView(BillId, new CustomerResponseApiModel()
+            {
+                FullName = this.CustomerName
+            }),true);
+        });
+    }
+}

@@ -1,0 +1,27 @@
+using System.Windows;
+using System.Windows.Controls;
+
+
+namespace crystal.erp.desktop.Views.Dashboard.Contents
+{
+    /// <summary>
+    /// Interaction logic for BusinessShiftContentView.xaml
+    /// </summary>
+    public partial class BusinessShiftContentView : UserControl
+    {
+        public BusinessShiftContentView()
+        {
+            InitializeComponent();
+            Loaded += BusinessShiftContentView_Loaded;
+        }
+
+        private async void BusinessShiftContentView_Loaded(object sender, RoutedEventArgs e)
+        {
+            BusinessShiftContentViewModel viewModel;
+
+            if ((viewModel = DataContext as BusinessShiftContentViewModel) != null)
+                await viewModel.CheckBusinessShiftAsync();
+        }
+
+    }
+}
