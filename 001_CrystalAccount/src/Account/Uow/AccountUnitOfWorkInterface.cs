@@ -2,5 +2,5 @@ namespace Crystal.Account.Uow;
 
 public interface AccountUnitOfWorkInterface
 {
-	Task SaveChangesAsync(CancellationToken t);
+	Task SaveChangesAsync(CancellationToken t = default);
 }
