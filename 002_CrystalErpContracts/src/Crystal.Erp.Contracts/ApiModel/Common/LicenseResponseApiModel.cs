@@ -1,4 +1,3 @@
-using Crystal.Account.ModuleEnum;
 using System;
 using System.Collections.Generic;
 

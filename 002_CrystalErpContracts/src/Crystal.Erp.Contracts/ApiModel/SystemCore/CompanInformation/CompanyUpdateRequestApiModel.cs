@@ -1,5 +1,3 @@
-using Crystal.Account.Application.Mapper.Common;
-
 namespace Crystal.Erp.Contracts.ApiModel.SystemCore.CompanInformation;
 
 public class CompanyUpdateRequestApiModel

@@ -2,9 +2,6 @@ using Crystal.Erp.Contracts;
 using Crystal.Erp.Contracts.ApiModel.Restaurant;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.Order;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.OrderShift;
-using Crystal.Erp.CustomTools;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.AspNetCore.Mvc;
 using System;
 
 namespace Crystal.Erp.Mvc.Restaurant.Areas.Restaurant.Controllers;

@@ -1,4 +1,3 @@
-using Crystal.Erp.Contracts.Entities;
 using System.Collections.Generic;
 
 namespace Crystal.Erp.Contracts.ApiModel.Restaurant

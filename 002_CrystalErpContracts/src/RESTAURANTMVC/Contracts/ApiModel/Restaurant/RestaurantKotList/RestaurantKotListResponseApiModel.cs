@@ -1,6 +1,5 @@
 using Crystal.Erp.Contracts.ApiModel.Common;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.Order;
-using Crystal.Erp.Contracts.ApiModel.Restaurant.Printer;
 
 namespace Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantKotList;
 
