@@ -110,6 +110,7 @@ namespace crystal.erp.desktop.Features.Login
                     UserSettings.AccessToken = loginResponse.AccessToken;
 
                     UserSettings.BranchId = loginResponse.BranchId.ToString();
+                    App.BranchSelectionVisible = loginResponse.BranchId == null;
                     UserSettings.UserId = loginResponse.Id.ToString();
                     UserSettings.UserType = loginResponse.UserType;
                     UserSettings.UserName = loginResponse.Fullname;

@@ -1,9 +1,9 @@
 using crystal.erp.desktop.Modules.Casino.ViewModels;
 using System;
 
-namespace crystal.erp.desktop.Modules.Casino.Stores
+namespace crystal.erp.desktop.Modules.Casino.EventDispatchers
 {
-    public class GuestStore
+    public class GuestEventDispatcher
     {
         public event Action<GuestViewModel> GuestTapped;
         public void NotifyGuestTapped(GuestViewModel guest)

@@ -1,8 +1,8 @@
 using SQLite;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Models.Database;
+namespace crystal.erp.desktop.Modules.Restaurant.DbModel;
 
-public class InvoicePrinterModel
+public class InvoicePrinterDbModel
 {
     [PrimaryKey]
     public int Id { get; set; }

@@ -1,8 +1,8 @@
 using SQLite;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Models.Database
+namespace crystal.erp.desktop.Modules.Restaurant.DbModel
 {
-    public class KotPrintHistoryModel
+    public class KotPrintHistoryDbModel
     {
         [PrimaryKey, AutoIncrement]
         public int Id { get; set; }

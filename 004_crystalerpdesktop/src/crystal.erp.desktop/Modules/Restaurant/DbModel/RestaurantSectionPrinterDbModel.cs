@@ -1,8 +1,8 @@
 using SQLite;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Models.Database
+namespace crystal.erp.desktop.Modules.Restaurant.DbModel
 {
-    public class RestaurantSectionPrinterModel
+    public class RestaurantSectionPrinterDbModel
     {
         [PrimaryKey, AutoIncrement]
         public int Id { get; set; }
@@ -12,6 +12,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Models.Database
 
         [Indexed]
         public long AreaId { get; set; }
+
+        [Indexed]
+        public long BranchId { get; set; }
 
         public string SectionName { get; set; }
         public string AreaName { get; set; }

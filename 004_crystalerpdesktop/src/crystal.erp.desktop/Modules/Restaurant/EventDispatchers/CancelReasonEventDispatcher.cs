@@ -1,8 +1,8 @@
 using Crystal.Erp.Contracts.ApiModel.Restaurant.CancelReason;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class CancelReasonStore
+public class CancelReasonEventDispatcher
 {
     public event Action<CancelReasonResponseApiModel> Selected;
     public void NotifySelected(CancelReasonResponseApiModel reason)

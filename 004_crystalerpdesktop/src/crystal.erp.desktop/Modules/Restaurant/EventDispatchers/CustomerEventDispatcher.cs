@@ -1,8 +1,8 @@
 using Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantCustomer;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class CustomerStore
+public class CustomerEventDispatcher
 {
     public event Action<RestaurantCustomerResponseApiModel> Selected;
     public event Action? Created;

@@ -1,8 +1,8 @@
 using Crystal.Erp.Contracts.ApiModel.Restaurant.MenuItem;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class MenuItemStore
+public class MenuItemEventDispatcher
 {
     public event Action<string>? Searched;
     public event Action<MenuItemResponseApiModel,int>? MenuItemTapped;

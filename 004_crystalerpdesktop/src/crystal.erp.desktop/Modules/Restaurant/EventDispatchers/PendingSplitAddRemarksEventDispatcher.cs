@@ -1,8 +1,8 @@
 using crystal.erp.desktop.Modules.Restaurant.ViewModels;
 
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class PendingSplitAddRemarksStore
+public class PendingSplitAddRemarksEventDispatcher
 {
     public event Action<List<OrderItemViewModel>>? Splitted;
     public void NotifySplit(List<OrderItemViewModel> orderItems)

@@ -1,6 +1,6 @@
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class SplitAddRemarksStore
+public class SplitAddRemarksEventDispatcher
 {
     public event Action? Splitted;
     public void NotifySplit()

@@ -1,6 +1,6 @@
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class TableOrderStore
+public class TableOrderEventDispatcher
 {
     public event Action? OrderSaved;
     public event Action? OrderCancelled;

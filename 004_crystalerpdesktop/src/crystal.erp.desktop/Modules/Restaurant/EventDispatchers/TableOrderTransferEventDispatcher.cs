@@ -1,6 +1,6 @@
-namespace crystal.erp.desktop.Modules.Restaurant.Stores;
+namespace crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
-public class TableTransferStore
+public class TableOrderTransferEventDispatcher
 {
 
     public event Action? Transfered;
