@@ -5,6 +5,7 @@ using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
 using Crystal.Erp.Contracts.EndPoints;
 
 using crystal.erp.desktop.Helpers;
+using ApiHelper = crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Modules.Casino.EventDispatchers;
 using crystal.erp.desktop.Modules.Casino.Models;
 using crystal.erp.desktop.Properties;
@@ -23,7 +24,8 @@ namespace crystal.erp.desktop.Modules.Casino.ViewModels;
 public partial class GuestCategoryViewModel : ObservableBase
 {
     public ICommand SearchCommand { get; }
-    public string Header { get; set; } = default!;
+    [ObservableProperty]
+    public partial string Header { get; set; } = default!;
 
     public string Status
     {

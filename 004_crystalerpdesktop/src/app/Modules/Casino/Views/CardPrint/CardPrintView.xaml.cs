@@ -2,7 +2,9 @@ using Crystal.ERP.Desktop.Helpers;
 using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
 using Crystal.Erp.Contracts.EndPoints;
 
+using CommunityToolkit.Mvvm.ComponentModel;
 using crystal.erp.desktop.Helpers;
+using ApiHelper = crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Views;
 
 using QRCoder;
@@ -29,12 +31,14 @@ using Size = System.Drawing.Size;
 
 namespace crystal.erp.desktop.Modules.Casino.Views.CardPrint;
 
-public class CardPrintViewModel : ObservableBase
+public partial class CardPrintViewModel : ObservableBase
 {
     private readonly long _membershipId;
 
-    public ImageSource? FrontCardImageSource { get; set; }
-    public ImageSource? BackCardImageSource { get; set; }
+    [ObservableProperty]
+    public partial ImageSource? FrontCardImageSource { get; set; }
+    [ObservableProperty]
+    public partial ImageSource? BackCardImageSource { get; set; }
 
     public ICommand PrintFrontCardCommand { get; }
     public ICommand PrintBackCardCommand { get; }
@@ -145,7 +149,7 @@ public class CardPrintViewModel : ObservableBase
         using (System.Drawing.Graphics G = System.Drawing.Graphics.FromImage(bmp))
         {
             G.InterpolationMode = InterpolationMode.HighQualityBicubic;
-            G.PageUnit = GraphicsUnit.Pixel;
+            G.PageUnit = GraphicsUnit.Millimeter;
             G.SmoothingMode = SmoothingMode.AntiAlias;
 
             G.DrawImage(logoOriginal, new Point(halfBorder + 20, yLogo));

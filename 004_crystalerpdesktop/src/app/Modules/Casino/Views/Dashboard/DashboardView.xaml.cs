@@ -44,6 +44,7 @@ public class DashboardViewModel : ObservableBase
         }
 
         Settings.Default.CompanyWebsite = result.Value!;
+        Settings.Default.Save();
         App.Notification.Show("Company website saved!", Notification.Wpf.NotificationType.Success);
     }
 
@@ -60,5 +61,17 @@ public class DashboardViewModel : ObservableBase
             App.LogError(ex);
             App.Notification.Show("Could not clear cache", Notification.Wpf.NotificationType.Error);
         }
+    }
+}
+
+/// <summary>
+/// Interaction logic for DashboardView.xaml
+/// </summary>
+public partial class DashboardView : BaseView
+{
+    public DashboardView()
+    {
+        InitializeComponent();
+        DataContext = new DashboardViewModel();
     }
 }

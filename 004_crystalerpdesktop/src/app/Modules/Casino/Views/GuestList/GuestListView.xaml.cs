@@ -59,6 +59,7 @@ public partial class GuestListView : BaseView
     {
         InitializeComponent();
         DataContext = _vm = new();
+        TheTabControl.SelectionChanged += (s, e) => _vm.SelectionChangedCommand.Execute(TheTabControl);
 
         Loaded += GuestListView_Loaded;
     }

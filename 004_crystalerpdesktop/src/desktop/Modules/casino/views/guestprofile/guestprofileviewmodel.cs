@@ -1,5 +1,7 @@
+using CommunityToolkit.Mvvm.ComponentModel;
 using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
 using crystal.erp.desktop.Controls;
+using crystal.erp.desktop.Controls.PanZoom;
 using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Modules.Casino.EventDispatchers;
@@ -13,7 +15,7 @@ using System.Windows.Input;
 
 namespace crystal.erp.desktop.Modules.Casino.Views.GuestProfile;
 
-public class GuestProfileViewModel : ObservableBase
+public partial class GuestProfileViewModel : ObservableBase
 {
     #region Fields
     readonly GuestEventDispatcher _guestStore;
@@ -22,22 +24,39 @@ public class GuestProfileViewModel : ObservableBase
 
     #region Properties
     public bool IsEmpty => GuestId <= 0;
-    public long GuestId { get; set; }
-    public string Name { get; set; }
-    public string Photo { get; set; }
-    public string Nationality { get; set; }
-    public string ClassName { get; set; }
-    public string Gender { get; set; }
-    public string MaritalStatus { get; set; }
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(IsEmpty))]
+    public partial long GuestId { get; set; }
+    [ObservableProperty]
+    public partial string Name { get; set; }
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(ProfileImage))]
+    public partial string Photo { get; set; }
+    [ObservableProperty]
+    public partial string Nationality { get; set; }
+    [ObservableProperty]
+    public partial string ClassName { get; set; }
+    [ObservableProperty]
+    public partial string Gender { get; set; }
+    [ObservableProperty]
+    public partial string MaritalStatus { get; set; }
     public string CreatedAt { get; set; }
-    public string Document { get; set; }
-    public string GroupName { get; set; }
-    public long MembershipNo { get; set; }
-    public string Status { get; set; }
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(DocumentImage))]
+    public partial string Document { get; set; }
+    [ObservableProperty]
+    public partial string GroupName { get; set; }
+    [ObservableProperty]
+    public partial long MembershipNo { get; set; }
+    [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(IsVerified), nameof(GuestStatus))]
+    public partial string Status { get; set; }
     public bool IsVerified => Status?.ToLowerInvariant() == "verified";
     public GuestStatus GuestStatus => GuestStatusHelper.GetGuestStatus(Status);
-    public string MobileNumber { get; set; }
-    public string Address { get; set; }
+    [ObservableProperty]
+    public partial string MobileNumber { get; set; }
+    [ObservableProperty]
+    public partial string Address { get; set; }
 
     public string ProfileImage => App.BaseAddress + "/" + Photo;
     public string DocumentImage => App.BaseAddress + "/" + Document;

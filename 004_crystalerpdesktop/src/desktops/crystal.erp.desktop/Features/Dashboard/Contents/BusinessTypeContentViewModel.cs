@@ -49,7 +49,7 @@ public partial class BusinessTypeContentViewModel : ObservableBase
 
             new DashboardMenuViewModel(new Action(() =>
             {
-                WindowHelper.OpenWindow<DashboardView>("Casino | Dashboard", true);
+                WindowHelper.OpenWindow<Modules.Casino.Views.Dashboard.DashboardView>("Casino | Dashboard", true);
 
             }))
             {
