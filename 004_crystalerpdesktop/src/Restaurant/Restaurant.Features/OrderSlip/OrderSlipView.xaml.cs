@@ -1,3 +1,4 @@
+using crystal.erp.desktop.Views;
 using crystal.erp.desktop.Modules.Restaurant.ViewModels;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Views.OrderSlip;

@@ -1,3 +1,5 @@
+using crystal.erp.desktop.Views;
+
 namespace crystal.erp.desktop.Modules.Restaurant.Views.PrinterSetting;
 
 /// <summary>
