@@ -1,7 +1,8 @@
-namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Invoice
+namespace Crystal.Erp.Contracts.ApiModel.Restaurant.PaymentMethod
 {
     public class RestaurantPaymentMethodResponseApiModel
     {
+        public long PaymentMethodId { get; set; }
         public string Code { get; set; }
         public decimal TenderedAmount { get; set; }
         public decimal ReturnAmount { get; set; }
