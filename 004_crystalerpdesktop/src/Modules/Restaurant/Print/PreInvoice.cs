@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using static Crystal.Erp.Contracts.EnumData.Enums;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Print
 {

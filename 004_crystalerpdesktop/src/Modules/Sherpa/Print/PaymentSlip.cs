@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
-using static Crystal.Erp.Contracts.EnumData.Enums;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Print
 {

@@ -8,7 +8,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Crystal.Erp.Contracts.ApiModel;
 using Crystal.Erp.Contracts.EndPoints;
 using crystal.erp.desktop.Controls;
-using Crystal.Erp.Contracts.ApiModel.Common.User;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.Extensions.Logging;
 using Notification.Wpf;

@@ -1,7 +1,7 @@
 using Crystal.Erp.Contracts.ApiModel;
-using Crystal.Erp.Contracts.ViewModel;
 using crystal.erp.desktop.Features.Dashboard;
 
+using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;

@@ -67,7 +67,7 @@ public partial class MenuGroupContentViewModel : ObservableBase
         try
         {
             IsBusy = true;
-            var response = await ApiHelper.ApiClient.GetAsync<List<MenuGroupResponseApiModel>>(RestaurantEndPoint.GetMenuGroupUrl(businessSectionId: _restaurantSection?.BusinessSectionId));
+            var response = await ApiHelper.ApiClient.GetAsync<List<MenuGroupResponseApiModel>>(RestaurantEndPoint.GetMenuGroupUrl(sectionId: _restaurantSection?.BusinessSectionId));
             if (!response.IsSuccess) return;
             MenuGroups = new ObservableCollection<MenuGroupResponseApiModel>(response.Result.OrderBy(x => x.Name));
 

@@ -86,7 +86,7 @@ public partial class MenuItemContentViewModel : ObservableBase
             if (string.IsNullOrWhiteSpace(query)) return;
 
             var response = await ApiHelper.ApiClient.GetAsync<List<MenuItemResponseApiModel>>
-                    (RestaurantEndPoint.GetMenuItems(branchId: long.Parse(UserSettings.BranchId)));
+                    (RestaurantEndPoint.GetMenuItems(branchId: long.Parse(UserSettings.BranchId), categoryId: 0));
 
             if (response.Result.Any())
             {
@@ -115,7 +115,7 @@ public partial class MenuItemContentViewModel : ObservableBase
         try
         {
             IsBusy = true;
-            var url = RestaurantEndPoint.GetMenuItems(branchId: long.Parse(UserSettings.BranchId), menuCategoryId: _categoryId);
+            var url = RestaurantEndPoint.GetMenuItems(branchId: long.Parse(UserSettings.BranchId), categoryId: _categoryId);
             if (!string.IsNullOrWhiteSpace(query))
             {
                 await SearchMenuItemsAsync(refresh);

@@ -135,7 +135,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
         [RelayCommand]
         private void GotoCustomerList()
         {
-            _ = WindowHelper.PushWindow("Customer List", new CustomerListView());
+            _ = WindowHelper.PushWindow("Customer List", new CustomerListView(-1));
         }
 
         private async Task HandleOrderCreatedOrUpdatedAsync(TableOrderResponseApiModel order)

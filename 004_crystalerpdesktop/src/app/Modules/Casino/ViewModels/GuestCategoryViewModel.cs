@@ -5,7 +5,6 @@ using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
 using Crystal.Erp.Contracts.EndPoints;
 
 using crystal.erp.desktop.Helpers;
-using ApiHelper = crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Modules.Casino.EventDispatchers;
 using crystal.erp.desktop.Modules.Casino.Models;
 using crystal.erp.desktop.Properties;

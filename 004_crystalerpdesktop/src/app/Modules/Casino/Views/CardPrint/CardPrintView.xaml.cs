@@ -4,7 +4,6 @@ using Crystal.Erp.Contracts.EndPoints;
 
 using CommunityToolkit.Mvvm.ComponentModel;
 using crystal.erp.desktop.Helpers;
-using ApiHelper = crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Views;
 
 using QRCoder;

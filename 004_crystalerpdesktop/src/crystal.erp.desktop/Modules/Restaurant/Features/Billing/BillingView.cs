@@ -1,6 +1,5 @@
 using crystal.erp.desktop.Controls;
 using crystal.erp.desktop.Helpers;
-using crystal.erp.desktop.Modules.Restaurant.Features.Printing;
 using crystal.erp.desktop.Modules.Restaurant.ViewModels;
 using crystal.erp.desktop.Views;
 using System.Linq;

@@ -61,8 +61,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.CancelReason
             {
                 IsBusy = true;
                 var response = await ApiHelper.ApiClient.GetAsync<List<CancelReasonResponseApiModel>>(
-                    parameter: null,
-                    route: $"/Restaurant/api/cancel-reason"
+                    $"/Restaurant/api/cancel-reason"
                 );
 
                 if (!response.IsSuccess)

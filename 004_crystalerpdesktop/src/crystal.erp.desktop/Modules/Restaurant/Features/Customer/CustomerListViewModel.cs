@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantCustomer;
-using crystal.erp.desktop.Enums;
 using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 using System.Collections.ObjectModel;

@@ -2,7 +2,6 @@ using crystal.erp.desktop.Controls;
 using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 using crystal.erp.desktop.Modules.Restaurant.ViewModels;
-using crystal.erp.desktop.Services;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Crystal.Erp.Contracts.ApiModel.Restaurant;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.MenuItem;

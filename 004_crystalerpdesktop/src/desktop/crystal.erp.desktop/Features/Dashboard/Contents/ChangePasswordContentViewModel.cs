@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using crystal.erp.desktop.Helpers;
-using crystal.erp.desktop.Util;
 using Crystal.Erp.Contracts.ApiModel.User;
 using Crystal.Erp.Contracts.EndPoints;
 using System;
@@ -79,7 +78,7 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
                     Password = NewPassword,
                     UserId = userId
                 };
-                var httpResponseMessageApiResponse = await ApiHelper.ApiClient.PostAsync(UserEndPoints.GetChangeUserPasswordEndPoint(userId), request, "application/json");
+                var httpResponseMessageApiResponse = await ApiHelper.ApiClient.PostAsync<string>(UserEndPoints.GetChangeUserPasswordEndPoint(userId), request, "application/json");
                 if (httpResponseMessageApiResponse.IsSuccess)
                 {
                     // Clear password boxes

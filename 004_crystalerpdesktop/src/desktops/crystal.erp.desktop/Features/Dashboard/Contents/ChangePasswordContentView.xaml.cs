@@ -1,4 +1,4 @@
-using crystal.erp.desktop.Commands;
+using crystal.erp.desktop.Helpers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -23,7 +23,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Command = crystal.erp.desktop.Controls.Command;
+using Command = crystal.erp.desktop.Helpers.Command;
 using Settings = crystal.erp.desktop.Properties.Settings;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing;

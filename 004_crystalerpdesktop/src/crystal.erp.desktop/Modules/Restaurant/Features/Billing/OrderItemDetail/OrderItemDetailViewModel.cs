@@ -65,7 +65,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
 
         private void HandleSplitAddRemarks(OrderItemViewModel orderItem)
         {
-            WindowHelper.PushWindow($"Split {orderItem.MenuItemName} x {orderItem.Quantity}", new SplitAddRemarksView(orderItem: orderItem, orderId: _orderId));
+            WindowHelper.PushWindow($"Split {orderItem.MenuItemName} x {orderItem.Quantity}", new SplitAddRemarksView(false, orderItem, _tableId, _orderId));
         }
 
         private async Task DeliverAsync(OrderItemViewModel orderItem)
