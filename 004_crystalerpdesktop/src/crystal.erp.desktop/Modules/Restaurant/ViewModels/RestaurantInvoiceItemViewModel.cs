@@ -1,6 +1,6 @@
 using crystal.erp.desktop.Helpers;
-using crystal.erp.desktop.Modules.Restaurant.Views;
-using Crystal.Erp.Contracts.ApiModel;
+using crystal.erp.desktop.Modules.Restaurant.Features.Checkout;
+using Crystal.Erp.Contracts.ApiModel.Restaurant.Checkout;
 
 using System.Windows.Input;
 
@@ -23,7 +23,7 @@ public class RestaurantInvoiceItemViewModel
     {
         SendSmsEmailCommand = new Command(_ =>
         {
-            WindowHelper.PushWindow("Send SMS / Email", new CheckoutCompleteView(BillId, new CustomerResponseApiModel()
+            WindowHelper.PushWindow("Send SMS / Email", new CheckoutCompleteView(BillId, new RestaurantOrderCheckoutRequestCustomerApiModel()
             {
                 FullName = this.CustomerName
             }),true);
