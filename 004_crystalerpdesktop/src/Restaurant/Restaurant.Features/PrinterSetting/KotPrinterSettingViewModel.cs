@@ -1,3 +1,5 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using System.Collections.ObjectModel;
 using crystal.erp.desktop.Modules.Restaurant.DbModel;
 using crystal.erp.desktop.Modules.Restaurant.Helpers;
 using System.Diagnostics.CodeAnalysis;

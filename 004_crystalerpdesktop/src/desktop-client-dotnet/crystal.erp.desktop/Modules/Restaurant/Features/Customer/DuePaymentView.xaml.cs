@@ -4,7 +4,7 @@ using System.Windows;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Features.Customer;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantCustomer;
-using Views;
+using crystal.erp.desktop.Views;
 /// <summary>
 /// Interaction logic for DuePaymentView.xaml
 /// </summary>
