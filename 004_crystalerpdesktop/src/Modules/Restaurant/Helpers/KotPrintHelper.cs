@@ -36,7 +36,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Helpers
             {
                 Kot kot = new Kot(tableOrderItems, tableOrderId, tableArea, company, cafeTable, printers.ToList(), tableOrderItems.FirstOrDefault().RestaurantSectionId, batchNo, isOrderItemCanceled);
 
-                var signature = $"{batchNo}{isOrderItemCanceled.ToString()}";
+                var signature = $"{batchNo}{isOrderItemCanceled.ToString()}{kot.RestaurantSectionId}";
 
                 if (isOrderItemCanceled)
                 {

@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using crystal.erp.desktop.Modules.Restaurant.DbModel;
 using Notification.Wpf;

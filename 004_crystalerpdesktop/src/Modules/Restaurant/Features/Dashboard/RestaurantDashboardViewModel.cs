@@ -94,6 +94,11 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
             _signalRSubscriptions.Add(App.Connection.On("MenuGroupChanged", Refresh));
         }
 
+        partial void OnSelectedTableStatusChanged(ComboPair oldValue, ComboPair newValue)
+        {
+            if (oldValue != null) _ = Refresh();
+        }
+
         private void _tableOrderEventDispatcher_OrderSaved()
         {
             _ = Refresh();
@@ -192,7 +197,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
                                        {
                                            CrystalDatabase.Instance.DeleteTable<RestaurantSectionPrinterDbModel>();
                                            CrystalDatabase.Instance.GenerateTables();
-                                           App.Notification.Show("Success", "KOT Print history cleared", Notification.Wpf.NotificationType.Success);
+                                           App.Notification.Show("Success", "KOT Print settings cleared", Notification.Wpf.NotificationType.Success);
                                        },
                                        "No",
                                        null,

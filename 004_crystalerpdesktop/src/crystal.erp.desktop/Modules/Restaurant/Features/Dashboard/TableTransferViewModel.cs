@@ -192,6 +192,7 @@ public partial class TableTransferViewModel : ObservableBase
         }
 
         SelectedDestinationTableOrderItem.Quantity -= quantity;
+        DestinationTableOrderItems = new(DestinationTableOrderItems);
 
         SourceTableOrderItems.Add(new()
         {
@@ -255,6 +256,7 @@ public partial class TableTransferViewModel : ObservableBase
         }
 
         SelectedSourceTableOrderItem.Quantity -= quantity;
+        SourceTableOrderItems = new(SourceTableOrderItems);
 
         DestinationTableOrderItems.Add(new()
         {
