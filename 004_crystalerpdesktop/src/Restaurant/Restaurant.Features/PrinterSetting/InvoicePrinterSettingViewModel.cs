@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using crystal.erp.desktop.Modules.Restaurant.DbModel;
 using Notification.Wpf;

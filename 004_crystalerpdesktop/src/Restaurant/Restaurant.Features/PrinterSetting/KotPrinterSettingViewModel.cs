@@ -1,9 +1,7 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.ObjectModel;
-using CommunityToolkit.Mvvm.ComponentModel;
 using crystal.erp.desktop.Modules.Restaurant.DbModel;
 using crystal.erp.desktop.Modules.Restaurant.Helpers;
-using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Views.PrinterSetting;
