@@ -26,6 +26,10 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
                     e.Cancel = true;
                     UserInterfaceHelpers.Alert("Error", "Please close all the billing windows before exit", "OK", null, "Cancel", null, false, AlertType.Error);
                 }
+                else
+                {
+                    _vm.Dispose();
+                }
             };
         }
 
