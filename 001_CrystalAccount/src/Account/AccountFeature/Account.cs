@@ -182,8 +182,8 @@ public class AccountService(
 		var ledger = await accountRepository.GetByIdAsync(dto.LedgerId).ConfigureAwait(false) ??
 		             throw new AccountNotFoundException(dto.LedgerId, "Account not found");
 
-		var ledgerGroup = await accountGroupRepository.GetByIdAsync(ledger.AccountGroupId).ConfigureAwait(false) ??
-		                  throw new AccountGroupNotFoundException(ledger.AccountGroupId, "AccountGroup not found");
+		var ledgerGroup = await accountGroupRepository.GetByIdAsync(dto.LedgerGroupId).ConfigureAwait(false) ??
+		                  throw new AccountGroupNotFoundException(dto.LedgerGroupId, "AccountGroup not found");
 
 		ValidateLedgerIsNotDuplicateCashLedger(ledgerGroup, ledger);
 		await ValidateLedgerName(dto, ledger).ConfigureAwait(false);
