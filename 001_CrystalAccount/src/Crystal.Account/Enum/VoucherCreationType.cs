@@ -10,5 +10,5 @@ public class VoucherCreationType : BaseEnum
     private const string TypeCreationManual = "MANUAL";
 
     public static readonly VoucherCreationType Automatic = new VoucherCreationType(1, TypeCreationAutomatic);
-    public static readonly VoucherCreationType Manual = new VoucherCreationType(1, TypeCreationManual);
+    public static readonly VoucherCreationType Manual = new VoucherCreationType(2, TypeCreationManual);
 }
