@@ -140,7 +140,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             _billPrinterExtension.DrawDivider();
 
             //USER Details 
-            _billPrinterExtension.PrintString("USER : " + UserSettings.UserId.ToUpperInvariant());
+            _billPrinterExtension.PrintString("USER : " + UserSettings.UserName.ToUpperInvariant());
             _billPrinterExtension.PrintString("ORDERED ON:  " + TableOrder.OrderStartedOn.ToString("yyyy/MM/dd H:mm tt"));
             _billPrinterExtension.PrintString("PRINTED ON : " + DateTime.Now.ToString("yyyy/MM/dd H:mm tt"));
 

@@ -121,7 +121,7 @@ public partial class OrderSlipViewModel : ObservableBase
         }
     }
 
-    public bool IsPrinting { get; set; }
+    [ObservableProperty] [NotifyPropertyChangedFor(nameof(ButtonText))] public partial bool IsPrinting { get; set; }
 
     public string ButtonText => IsPrinting ? "Printing.." : "Print";
 }

@@ -48,7 +48,7 @@ public partial class MenuGroupContentViewModel : ObservableBase
     {
         Settings.Default.CategoryId = category.MenuGroupId;
         if (Settings.Default.ShowDepartments
-            && !string.IsNullOrWhiteSpace(_restaurantSection.Name))
+            && !string.IsNullOrWhiteSpace(_restaurantSection?.Name))
         {
             Settings.Default.BreadCrumbNavigation = $"{_restaurantSection.Name} > {category.Name}";
         }

@@ -48,7 +48,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                 UserInterfaceHelpers.Alert("Invalid split qty", "Qty must be greater than zero", "OK", null, "Cancel", null, false, AlertType.Error);
                 return;
             }
-            if (SplitQuantity > _orderItemToSplit.Quantity || SplittedOrderItems.Any() && SplittedOrderItems.Sum(x => x.Quantity) >= _orderItemToSplit.Quantity)
+            if (SplittedOrderItems.Sum(x => x.Quantity) + SplitQuantity > _orderItemToSplit.Quantity)
             {
                 UserInterfaceHelpers.Alert("Invalid split qty", "Maximum split quantity reached", "OK", null, "Cancel", null, false, AlertType.Error);
                 return;
@@ -109,7 +109,10 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                         Guid = x.Guid,
                         IsPending = true,
                         Quantity = x.Quantity,
+                        TakenByUserId = _orderItemToSplit.TakenByUserId,
                         TakenByUserName = _orderItemToSplit.TakenByUserName,
+                        IsComplementary = _orderItemToSplit.IsComplementary,
+                        Amount = x.Quantity * _orderItemToSplit.Rate,
                         Status = _orderItemToSplit.Status,
                         Rate = _orderItemToSplit.Rate,
                     }).ToList();

@@ -30,7 +30,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing;
 
 public partial class BillingViewModel : ObservableBase
 {
-    public bool CanChangeUser { get; set; } = true;
+    [ObservableProperty] private bool canChangeUser = true;
     [ObservableProperty] private bool canBack;
     [ObservableProperty] private object? currentView;
     [ObservableProperty] [NotifyPropertyChangedFor(nameof(CanAttachCustomer), nameof(CanDetachCustomer))] private long orderId;
@@ -51,7 +51,7 @@ public partial class BillingViewModel : ObservableBase
     public bool CanAttachCustomer => OrderId > 0;
     public bool CanDetachCustomer => OrderId > 0 && !string.IsNullOrWhiteSpace(CustomerName) && !CustomerAttachInProgress;
     [ObservableProperty] private ObservableCollection<MenuCourseGroupViewModel> orderMenuCourseItems = [];
-    [ObservableProperty] private static bool isNonChargeableCheckoutPending;
+    [ObservableProperty] private bool isNonChargeableCheckoutPending;
 
     private readonly RestaurantTableViewModel _table;
     private readonly CustomerEventDispatcher _customerStore;
@@ -61,6 +61,8 @@ public partial class BillingViewModel : ObservableBase
     private readonly INavigationService _navigationService;
     private readonly NavigationStore _navigationStore;
     private MenuCourseGroupViewModel? _pendingOrderCourseItem;
+    private OrderItemViewModel _pendingItemToSplit;
+    private readonly List<IDisposable> _signalRSubscriptions = new();
 
     public BillingViewModel(RestaurantTableViewModel table)
     {
@@ -100,9 +102,9 @@ public partial class BillingViewModel : ObservableBase
         _singleTableOrderEventMessenger.OrderCancelled += _tableOrderStore_OrderCanceled;
         _navigationService = new NavigationService(_navigationStore);
 
-        App.Connection.On("OrderChanged", () => Refresh());
-        App.Connection.On("CustomerCreated", () => Refresh());
-        App.Connection.On("OrderClosed", () => Refresh());
+        _signalRSubscriptions.Add(App.Connection.On("OrderChanged", () => Refresh()));
+        _signalRSubscriptions.Add(App.Connection.On("CustomerCreated", () => Refresh()));
+        _signalRSubscriptions.Add(App.Connection.On("OrderClosed", () => Refresh()));
 
         SetInitialPage();
     }
@@ -174,7 +176,7 @@ public partial class BillingViewModel : ObservableBase
 
         foreach (var orderItem in _pendingOrderCourseItem.OrderItems)
         {
-            if (menuItemIds.Contains(orderItem.MenuItemId) && orderItem.Quantity > 1)
+            if (orderItem == _pendingItemToSplit)
             {
                 orderItemsToBeRemoved.Add(orderItem);
             }
@@ -195,6 +197,7 @@ public partial class BillingViewModel : ObservableBase
 
     private void HandleSplitAddRemarks(OrderItemViewModel orderItem)
     {
+        _pendingItemToSplit = orderItem;
         WindowHelper.PushWindow(@$"Split {orderItem.MenuItemName} x {orderItem.Quantity}", new SplitAddRemarksView(true, orderItem, _table.Id));
     }
 
@@ -355,7 +358,8 @@ public partial class BillingViewModel : ObservableBase
     {
         if (string.IsNullOrWhiteSpace(query) == false)
         {
-            _navigationService.Push(new MenuItemContentViewModel(_table.Id));
+            if (!_navigationService.GetNavigationStack().OfType<MenuItemContentViewModel>().Any())
+                _navigationService.Push(new MenuItemContentViewModel(_table.Id));
             _menuItemStore.NotifySearch(query.ToLowerInvariant());
         }
     }
@@ -526,8 +530,11 @@ public partial class BillingViewModel : ObservableBase
             var o = res.Result;
             if (o is null)
             {
-                OrderMenuCourseItems = [];
+                OrderMenuCourseItems = _pendingOrderCourseItem is null ? [] : [_pendingOrderCourseItem];
                 IsNonChargeableCheckoutPending = false;
+                OrderId = 0;
+                CustomerName = null;
+                UpdateCustomerTotal();
                 return;
             }
 
@@ -575,8 +582,12 @@ public partial class BillingViewModel : ObservableBase
                             Status = item.First().Status
                         }))
                 }).ToList();
+            if (_pendingOrderCourseItem is not null)
+                tmpOrderMenuCourseItems.Insert(0, _pendingOrderCourseItem);
 
             OrderMenuCourseItems = new ObservableCollection<MenuCourseGroupViewModel>(tmpOrderMenuCourseItems);
+            if (_pendingOrderCourseItem is not null)
+                UpdateCustomerTotal();
         });
     }
 
@@ -603,6 +614,7 @@ public partial class BillingViewModel : ObservableBase
         _pendingSplitAddRemarksStore.Splitted -= _pendingSplitAddRemarksStore_Splitted;
         _singleTableOrderEventMessenger.CheckoutCompleted -= _tableOrderStore_CheckoutCompleted;
         _singleTableOrderEventMessenger.OrderCancelled -= _tableOrderStore_OrderCanceled;
+        _signalRSubscriptions.ForEach(x => x.Dispose());
     }
 
     public void UpdateCustomerTotal()

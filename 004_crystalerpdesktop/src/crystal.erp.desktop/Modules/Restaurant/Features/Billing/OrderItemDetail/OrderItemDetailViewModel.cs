@@ -164,6 +164,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
                         Notification.Wpf.NotificationType.Success);
 
                 _tableOrderStore.NotifyOrderCancelled();
+                App.Resolve<TableOrderEventDispatcher>().NotifyOrderCancelled();
                 await GetOrderItemsByMenuItemIdAsync();
             }
             catch (Exception ex)
