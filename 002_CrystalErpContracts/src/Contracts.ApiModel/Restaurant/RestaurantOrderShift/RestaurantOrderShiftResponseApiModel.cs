@@ -26,7 +26,7 @@ public class RestaurantOrderShiftResponseApiModel
     public decimal InitialCashBalance { get; set; }
     public decimal FinalCashBalance => (InitialCashBalance) + (TotalCashTransactionAmount) + (OldCashPaymentAmount);
 
-    public IList<RestaurantOrderShiftPaymentMethodItemApiModel> PaymentMethodItems = new List<RestaurantOrderShiftPaymentMethodItemApiModel>();
+    public IList<RestaurantOrderShiftPaymentMethodItemApiModel> PaymentMethodItems { get; set; } = new List<RestaurantOrderShiftPaymentMethodItemApiModel>();
 }
 
 public class RestaurantOrderShiftPaymentMethodItemApiModel

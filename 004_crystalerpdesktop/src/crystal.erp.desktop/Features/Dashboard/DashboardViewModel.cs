@@ -31,6 +31,7 @@ namespace crystal.erp.desktop.Features.Dashboard
             set
             {
                 selectedBranch = value;
+                OnPropertyChanged();
                 UserSettings.BranchId = SelectedBranch.BranchId.ToString();
             }
         }

@@ -14,7 +14,7 @@ namespace crystal.erp.desktop.Features.Dashboard
         public LicenceRenewalPopup()
         {
             InitializeComponent();
-            this.DataContext = this;
+            Loaded += (s, e) => this.DataContext = this;
         }
 
         public double DaysToExpire { get; set; }

@@ -150,7 +150,7 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
                 if (prompt.IsCanceled)
                     return;
 
-                var response = await ApiClient.PostAsync<InventoryShiftResponseApiModel>("/Restaurant/api/order-shift",
+                var response = await ApiClient.PostAsync<InventoryShiftResponseApiModel>("/api/shift/inventory",
                     new SalesOrderShiftCreateRequestApiModel()
                     {
                         ShiftStartingAmount = decimal.Parse(prompt.Value),

@@ -7,8 +7,10 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.Win32;
+using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using ERP= Crystal.ERP.Desktop.Helpers;
 
 namespace crystal.erp.desktop.Features.Dashboard.Contents
@@ -78,6 +80,24 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
 
             // Open the file dialog
             bool? result = openFileDialog.ShowDialog();
+            if (result != true)
+                return;
+
+            var fileName = Path.GetFileName(openFileDialog.FileName);
+            using var file = File.OpenRead(openFileDialog.FileName);
+            var uploadResponse = await ApiHelper.ApiClient.PostMultipartAsync<string>(UserEndPoints.ImageUploadEndPoint, null, new Dictionary<string, Stream> { [fileName] = file });
+
+            if (!uploadResponse.IsSuccess)
+            {
+                return;
+            }
+
+            UpdateUser.Image = ProfileImage = uploadResponse.Result;
+        }
+
+        partial void OnProfileImageChanged(string value)
+        {
+            ImageSource = string.IsNullOrEmpty(value) ? null : new BitmapImage(new Uri(App.BaseAddress + "/" + value));
         }
     }
 }
