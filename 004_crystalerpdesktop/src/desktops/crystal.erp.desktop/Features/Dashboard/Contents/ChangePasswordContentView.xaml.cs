@@ -67,9 +67,9 @@ public partial class ChangePasswordContentView : UserControl
         _vm.ChangePasswordCommand.Execute(new {
 
 
-            OldPasswordControl = TheOldPasswordBox,
-             NewPasswordControl= TheNewPasswordBox,
-               ConfirmNewPasswordControl = TheConfirmNewPasswordBox,
+            OldPasswordBox = TheOldPasswordBox,
+             NewPasswordBox= TheNewPasswordBox,
+               ConfirmNewPasswordBox = TheConfirmNewPasswordBox,
 
 
 
