@@ -1,4 +1,3 @@
-using crystal.erp.desktop.Modules.Restaurant.Features.Billing.Checkout;
 using crystal.erp.desktop.Modules.Restaurant.ViewModels;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.Checkout;
 using System.Windows;

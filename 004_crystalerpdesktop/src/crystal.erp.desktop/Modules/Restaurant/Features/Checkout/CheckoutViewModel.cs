@@ -33,8 +33,8 @@ public partial class CheckoutViewModel : ObservableBase
     public string TableName => _table.Name;
     public long CustomerId { get; set; }
     public decimal PendingAmount { get; set; }
-    public bool ChargeableCheckoutInProgress { get; set; }
-    public bool NonChargeableCheckoutInProgress { get; set; }
+    [ObservableProperty, NotifyPropertyChangedFor(nameof(ChargeableCheckoutButtonText))] public partial bool ChargeableCheckoutInProgress { get; set; }
+    [ObservableProperty, NotifyPropertyChangedFor(nameof(NonChargeableCheckoutButtonText))] public partial bool NonChargeableCheckoutInProgress { get; set; }
 
     public string ChargeableCheckoutButtonText =>
         ChargeableCheckoutInProgress ? "Checking out.." : "Checkout";
@@ -163,6 +163,7 @@ public partial class CheckoutViewModel : ObservableBase
                     "Non chargeable checkout complete!", NotificationType.Success);
             }
             _tableOrderStore.NotifyCheckoutComplete();
+            App.Resolve<TableOrderEventDispatcher>().NotifyCheckoutComplete();
             WindowHelper.CloseActiveWindow();
         }
         catch (Exception exception)
@@ -225,10 +226,10 @@ public partial class CheckoutViewModel : ObservableBase
             App.Notification.Show("Success", "Chargeable checkout complete!", NotificationType.Success);
             
             _tableOrderStore.NotifyCheckoutComplete();
-            
+            App.Resolve<TableOrderEventDispatcher>().NotifyCheckoutComplete();
             WindowHelper.CloseActiveWindow();
             WindowHelper.PushWindow("Checkout Complete!",
-                new CheckoutCompleteView(tableOrderResponse.Result.InvoiceNo, customerRequestPayload),
+                new CheckoutCompleteView(tableOrderResponse.Result.InvoiceId, customerRequestPayload),
                 true, true);
         }
         catch (Exception exception)
@@ -270,7 +271,7 @@ public partial class CheckoutViewModel : ObservableBase
             {
                 CustomerId = 0;
                 FullName = null;
-                mobileNumber = null;
+                MobileNumber = null;
                 App.Notification.Show("Error", "No customer found", NotificationType.Error);
             }
         }
