@@ -23,6 +23,7 @@ public partial class UpdateOrCreateCustomerView : Window
 
     private async void countryComboBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
     {
+      if (_vm.SelectedCountry == null) return;
       await  _vm.GetStateInfo(_vm.SelectedCountry.Id);
     }
 }

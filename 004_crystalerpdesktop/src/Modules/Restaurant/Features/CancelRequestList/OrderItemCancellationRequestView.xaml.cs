@@ -55,8 +55,7 @@ public partial class RequestsListViewModel : ObservableBase
         var res = await ApiHelper.ApiClient.GetAsync<List<Crystal.Erp.Contracts.ApiModel.Restaurant.OrderItemCancellation.OrderItemCancellationRequestApiResponseModel>>("/Restaurant/api/order-item-cancellation-request", null);
         if (res.IsSuccess is false)
             return;
-        this.CancellationRequests = res.Result!.Where(r => r.Status == "CancelApprovalPending").ToList();
-        this.CancellationRequests.Reverse();
+        this.CancellationRequests = res.Result!.Where(r => r.Status == "CancelApprovalPending").Reverse().ToList();
     }
 
     public async Task GetCheckoutCancelRequests()
@@ -64,8 +63,7 @@ public partial class RequestsListViewModel : ObservableBase
         var res = await ApiHelper.ApiClient.GetAsync<List<Crystal.Erp.Contracts.ApiModel.Restaurant.NonChargeable.NonChargeableCheckoutRequestListResponseApiModel>>(RestaurantEndPoint.NonChargeableCheckoutApprovalRequestList("Pending"));
         if (!res.IsSuccess)
             return;
-        this.CheckoutRequests = res.Result!;
-        this.CheckoutRequests.Reverse();
+        this.CheckoutRequests = res.Result!.AsEnumerable().Reverse().ToList();
     }
 
     [RelayCommand]

@@ -24,7 +24,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Report.Invoice
         RestaurantInvoiceResponseApiModel selectedInvoice;
 
         [ObservableProperty] ObservableCollection<BranchResponseApiModel> branches;
-        public BranchResponseApiModel? SelectedBranch { get; set; }
+        [ObservableProperty] BranchResponseApiModel? selectedBranch;
         [ObservableProperty] DateTime startingDate = DateTime.Now;
 
         [ObservableProperty]

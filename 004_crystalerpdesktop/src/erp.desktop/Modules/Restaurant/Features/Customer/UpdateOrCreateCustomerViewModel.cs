@@ -12,6 +12,7 @@ using Crystal.Erp.Contracts.EndPoints;
 
 using crystal.erp.desktop.Controls;
 using crystal.erp.desktop.Helpers;
+using crystal.erp.desktop.Helpers.ApiHelper;
 using crystal.erp.desktop.Modules.Restaurant.EventDispatchers;
 
 using Microsoft.AspNetCore.Http.HttpResults;
@@ -127,7 +128,7 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
     {
         try
         {
-            var result = await ApiClient.GetAsync<List<BranchResponseApiModel>>(apiUrl: "/api/branch");
+            var result = await ApiClient.GetAsync<List<BranchResponseApiModel>>("/api/branch");
 
             if (!result.IsSuccess)
             {
@@ -160,7 +161,7 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
     {
         try
         {
-            var result = await ApiClient.GetAsync<List<CrmCustomerGroupResponseApiModel>>(apiUrl: "/Crm/api/customer-group");
+            var result = await ApiClient.GetAsync<List<CrmCustomerGroupResponseApiModel>>("/Crm/api/customer-group");
 
             if (!result.IsSuccess)
             {
@@ -188,7 +189,7 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
     {
         try
         {
-            var result = await ApiClient.GetAsync<List<CountryResponseApiModel>>(apiUrl: "/api/country");
+            var result = await ApiClient.GetAsync<List<CountryResponseApiModel>>("/api/country");
 
             if (!result.IsSuccess)
             {
@@ -300,6 +301,7 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
 
 
         App.Notification.Show("Sucess", "Customer Details Update Successfully.", NotificationType.Success);
+        _customerManagementStore.NotifyAdded();
         WindowHelper.CloseActiveWindow();
     }
 
@@ -341,9 +343,8 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
             App.Notification.Show("Sucess", "Customer Created Sucessfully", NotificationType.Success);
 
             _customerManagementStore.NotifyAdded();
+            WindowHelper.CloseActiveWindow();
         }
-
-        WindowHelper.CloseActiveWindow();
     }
 
     public async Task GetStateInfo(long countryId)
