@@ -24,6 +24,7 @@ using crystal.erp.desktop.Modules.Restaurant.ViewModels;
 using crystal.erp.desktop.Modules.Restaurant.Views.PrinterSetting;
 using crystal.erp.desktop.Modules.Restaurant.Views.Report.Invoice;
 using crystal.erp.desktop.Views;
+using Microsoft.AspNetCore.SignalR.Client;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
