@@ -1,0 +1,9 @@
+namespace crystal.erp.desktop.Controls
+{
+  public enum AlertType
+  {
+    Information,
+    Error,
+    Confirmation
+  }
+}

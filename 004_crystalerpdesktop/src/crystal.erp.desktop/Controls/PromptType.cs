@@ -1,0 +1,8 @@
+namespace crystal.erp.desktop.Controls
+{
+  public enum PromptType
+  {
+    Keyboard,
+    Numeric
+  }
+}

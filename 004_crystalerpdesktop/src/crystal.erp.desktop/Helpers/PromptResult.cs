@@ -1,0 +1,9 @@
+namespace crystal.erp.desktop.Helpers
+{
+  public class PromptResult
+  {
+    public bool IsCanceled { get; set; }
+
+    public string Value { get; set; }
+  }
+}
