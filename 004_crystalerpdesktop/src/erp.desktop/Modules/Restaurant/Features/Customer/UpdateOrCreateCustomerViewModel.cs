@@ -375,40 +375,40 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
     {
         if (string.IsNullOrEmpty(Customer.Name))
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Customer Name Required");
+            UserInterfaceHelpers.Alert("Validation Error", "Customer Name Required");
             return false;
         }
 
         if (!String.IsNullOrEmpty(Customer.Email)
                 && !ValidatorHelper.IsValidEmail(Customer.Email))
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Invalid Customer Email");
+            UserInterfaceHelpers.Alert("Validation Error", "Invalid Customer Email");
 
             return false;
         }
 
         if (string.IsNullOrEmpty(Customer.PrimaryMobile))
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Customer Primary Mobile requried");
+            UserInterfaceHelpers.Alert("Validation Error", "Customer Primary Mobile requried");
             return false;
         }
 
         if (SelectedBranch == null)
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Branch is a Required Field");
+            UserInterfaceHelpers.Alert("Validation Error", "Branch is a Required Field");
 
             return false;
         }
 
         if (SelectedCustomerGroup == null)
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Customer Group is Required");
+            UserInterfaceHelpers.Alert("Validation Error", "Customer Group is Required");
             return false;
         }
 
         if (string.IsNullOrEmpty(SelectedOpeningBalanceType))
         {
-            UserInterfaceHelpers.Alert(alertTitle: "Validation Error", messageBoxText: "Opening Balance Type is Required");
+            UserInterfaceHelpers.Alert("Validation Error", "Opening Balance Type is Required");
             return false;
         }
 
