@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
+using crystal.erp.desktop.Helpers;
 
 namespace crystal.erp.desktop.Features.Dashboard
 {
