@@ -14,8 +14,8 @@ namespace crystal.erp.desktop.Controls
       if (type == AlertType.Error)
         TitleText.Foreground = Brushes.Firebrick;
       OkButton.Content = okText;
-      CancelButton.Content = cancelText ?? "Cancel";
-      CancelButton.Visibility = isCanceledVisible ? Visibility.Visible : Visibility.Collapsed;
+      CancelButton.Content = cancelText;
+      CancelButton.Visibility = isCanceledVisible && cancelText != null ? Visibility.Visible : Visibility.Collapsed;
     }
 
     private void OkClicked(object sender, RoutedEventArgs e)

@@ -6,9 +6,9 @@ namespace crystal.erp.desktop.Helpers
   public static class UserInterfaceHelpers
   {
     // Modal: returns after the user has answered and the chosen action has run.
-    // Closing the window without a button counts as cancel.
+    // The cancel button shows when there is a cancelText, unless isCanceledVisible is false; closing the window counts as cancel.
     public static void Alert(string title, string message, string okText = "OK", Action okAction = null,
-      string cancelText = null, Action cancelAction = null, bool isCanceledVisible = false, AlertType type = AlertType.Information)
+      string cancelText = null, Action cancelAction = null, bool isCanceledVisible = true, AlertType type = AlertType.Information)
     {
       RunOnMainThread(() =>
       {
