@@ -1,3 +1,4 @@
+using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Modules.Casino.EventDispatchers;
 using crystal.erp.desktop.Modules.Casino.Helpers;
 using crystal.erp.desktop.Modules.Casino.Models;

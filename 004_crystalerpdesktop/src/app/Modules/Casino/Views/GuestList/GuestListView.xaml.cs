@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
+using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Modules.Casino.ViewModels;
 using crystal.erp.desktop.Views;
 using System;
