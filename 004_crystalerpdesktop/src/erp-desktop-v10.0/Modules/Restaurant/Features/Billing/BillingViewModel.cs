@@ -16,6 +16,7 @@ using Crystal.Erp.Contracts.ApiModel.Restaurant.Order.CreateOrUpdate;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.RestaurantCustomer;
 using Crystal.Erp.Contracts.EndPoints;
 using Microsoft.AspNetCore.Http.HttpResults;
+using Microsoft.AspNetCore.SignalR.Client;
 using Notification.Wpf;
 using System;
 using System.Collections.Generic;
@@ -23,6 +24,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Unity;
 using Command = crystal.erp.desktop.Helpers.Command;
 using Settings = crystal.erp.desktop.Properties.Settings;
 
@@ -84,13 +86,13 @@ public partial class BillingViewModel : ObservableBase
         RefreshCommand = new Command(RefreshOrdersPanel);
         CheckoutCommand = new Command(Checkout);
         HomeCommand = new Command(_ => WindowHelper.CloseActiveWindow());
-        AddRemarksCommand = new crystal.erp.desktop.Controls.Command<OrderItemViewModel>(AddRemarks);
+        AddRemarksCommand = new crystal.erp.desktop.Helpers.Command<OrderItemViewModel>(AddRemarks);
         BackNavigationCommand = new Command(HandleBackNavigation);
-        SearchCommand = new crystal.erp.desktop.Controls.Command<string>(HandleSearch);
-        RemoveCommand = new crystal.erp.desktop.Controls.Command<OrderItemViewModel>(HandleRemove);
+        SearchCommand = new crystal.erp.desktop.Helpers.Command<string>(HandleSearch);
+        RemoveCommand = new crystal.erp.desktop.Helpers.Command<OrderItemViewModel>(HandleRemove);
         SaveCommand = new Command(async () => await SaveAsync());
-        ViewTappedCommand = new crystal.erp.desktop.Controls.Command<OrderItemViewModel>(HandleOrderItemView);
-        SplitAddRemarksCommand = new crystal.erp.desktop.Controls.Command<OrderItemViewModel>(HandleSplitAddRemarks);
+        ViewTappedCommand = new crystal.erp.desktop.Helpers.Command<OrderItemViewModel>(HandleOrderItemView);
+        SplitAddRemarksCommand = new crystal.erp.desktop.Helpers.Command<OrderItemViewModel>(HandleSplitAddRemarks);
         PrintSlipCommand = new Command(HandlePrintSlip);
 
         _customerStore.Selected += _customerStore_Selected;
@@ -595,7 +597,7 @@ public partial class BillingViewModel : ObservableBase
     {
         if (_pendingOrderCourseItem is not null)
         {
-            UserInterfaceHelpers.Alert(title: "Sorry you cannot checkout", message: "Your table contains pending order items", positiveButton: "OK", null, negativeButton: "Cancel", null, false, type: AlertType.Error);
+            UserInterfaceHelpers.Alert(title: "Sorry you cannot checkout", message: "Your table contains pending order items", okText: "OK", null, cancelText: "Cancel", null, false, type: AlertType.Error);
             return;
         }
 
