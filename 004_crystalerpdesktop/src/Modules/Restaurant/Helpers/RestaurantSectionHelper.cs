@@ -29,6 +29,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Helpers
             }
 
             CrystalDatabase.Instance.DeleteTable<RestaurantSectionPrinterDbModel>();
+            CrystalDatabase.Instance.GenerateTables();
 
             foreach (RestaurantAreaResponseApiModel area in restaurantAreas.Result)
             {
