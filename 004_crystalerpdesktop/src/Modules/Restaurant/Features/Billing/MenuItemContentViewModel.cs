@@ -42,12 +42,12 @@ public partial class MenuItemContentViewModel : ObservableBase
         try
         {
             var result = UserInterfaceHelpers.Prompt(
-                     heading: $"Add Bulk Qty",
-                     title: "Please add valid quantity",
+                     title: $"Add Bulk Qty",
+                     message: "Please add valid quantity",
                      value: null,
-                     action: "Add",
-                     cancel: null,
-                     promptType: PromptType.Numeric);
+                     okText: "Add",
+                     cancelText: null,
+                     type: PromptType.Numeric);
             if (result.IsCanceled) return;
 
             var quantity = int.Parse(result.Value);
