@@ -97,7 +97,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Helpers
 
             foreach (var kotNumber in batchNoGroup)
             {
-                if (!PrintedKotNumbers.Contains(kotNumber))
+                if (!PrintedKotNumbers.Contains(kotNumber) || orderItems.Any(a => a.KotNo == kotNumber && a.Status == "Cancelled" && !a.IsCancelKotPrinted))
                 {
                     var orderItemDtoListGroupedByBatchNo = orderItems.Where(a => a.KotNo == kotNumber).ToList();
                     var departmentIds = orderItemDtoListGroupedByBatchNo.GroupBy(a => a.RestaurantSectionId).Select(x => x.FirstOrDefault().RestaurantSectionId).ToList();

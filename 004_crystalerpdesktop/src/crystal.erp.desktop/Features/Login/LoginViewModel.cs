@@ -128,6 +128,7 @@ namespace crystal.erp.desktop.Features.Login
                     App.Connection.Closed += async ex =>
                     {
                         if (ex != null) App.LogError(ex);
+                        if (App.Connection == null) return;
                         App.Notification.Show("Error", "Connection to server stopped, reconnecting.", type: NotificationType.Error);
                         await App.Connection.StartAsync();
                     };
