@@ -112,7 +112,8 @@ public partial class CardPrintViewModel : ObservableBase
         Size size = new(1004, 638);
         var _dpi = 150;
 
-        var bkbmp = ImageHelpers.ResizeImage(Image.FromFile(background), 1004, 638);
+        using var backgroundImage = Image.FromFile(background);
+        var bkbmp = ImageHelpers.ResizeImage(backgroundImage, 1004, 638);
         var bmp = new Bitmap(bkbmp, size.Width, size.Height);
         bmp.SetResolution(_dpi, _dpi);
 
@@ -127,12 +128,12 @@ public partial class CardPrintViewModel : ObservableBase
 
         SolidBrush darkBrush = new(Color.Black);
 
-        var logoOriginal = new Bitmap(COMPANY_LOGO);
+        using var logoOriginal = new Bitmap(COMPANY_LOGO);
         var _dpiCLogo = logoOriginal.Width * 25.4f / 30;
         logoOriginal.SetResolution(_dpiCLogo, _dpiCLogo);
 
-        var profileImage = new Bitmap(guestProfile);
-        profileImage = ImageHelpers.FixedSize(profileImage, 500, 500);
+        using var profileOriginal = new Bitmap(guestProfile);
+        var profileImage = ImageHelpers.FixedSize(profileOriginal, 500, 500);
 
         var _dpiCI = profileImage.Width * 14.4f / 30;
         profileImage.SetResolution(_dpiCI, _dpiCI);
@@ -211,7 +212,8 @@ public partial class CardPrintViewModel : ObservableBase
         Size size = new(1004, 638);
         var _dpi = 150;
 
-        var bkBmp = ImageHelpers.ResizeImage(Image.FromFile(background), 1004, 638);
+        using var backgroundImage = Image.FromFile(background);
+        var bkBmp = ImageHelpers.ResizeImage(backgroundImage, 1004, 638);
         var bmp = new Bitmap(bkBmp, size.Width, size.Height);
         bmp.SetResolution(_dpi, _dpi);
 
