@@ -29,7 +29,6 @@ namespace crystal.erp.desktop.Modules.Restaurant.Helpers
             }
 
             CrystalDatabase.Instance.DeleteTable<RestaurantSectionPrinterDbModel>();
-            CrystalDatabase.Instance.GenerateTables();
 
             foreach (RestaurantAreaResponseApiModel area in restaurantAreas.Result)
             {

@@ -49,9 +49,10 @@ namespace crystal.erp.desktop.Helpers.Database
       Connection.Update(data);
     }
 
+    // Empties the table; its rows only, so callers may fill it again at once.
     public void DeleteTable<T>()
     {
-      Connection.DropTable<T>();
+      Connection.DeleteAll<T>();
     }
 
     // Deletes the database file and starts an empty one; GenerateTables() creates the tables again.
