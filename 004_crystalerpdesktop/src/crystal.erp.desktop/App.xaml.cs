@@ -38,6 +38,8 @@ namespace crystal.erp.desktop
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            // Amount boxes update their value on every key: let "12." stay on screen while the user types 12.5.
+            FrameworkCompatibilityPreferences.KeepTextBoxDisplaySynchronizedWithTextProperty = false;
             base.OnStartup(e);
 
             Log.Logger = new LoggerConfiguration()
