@@ -308,6 +308,7 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
             var checks = new List<Task>
             {
                  CheckRestaurantShiftAsync(),
+                 CheckInventoryShiftAsync(),
             };
             var checkTask = Task.WhenAll(checks);
 
