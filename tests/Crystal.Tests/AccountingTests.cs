@@ -160,6 +160,8 @@ public class AccountingTests
         var first = await Year("2082.83");
         var second = await Year("2083.84");
         Assert.Equal((IsCurrent.No, IsCurrent.Yes), (first.IsCurrent, second.IsCurrent));
+        await Assert.ThrowsAsync<FiscalYearNotFoundException>(() => _host.FiscalYearService.MarkAsCurrent(99));
+        Assert.Equal(IsCurrent.Yes, second.IsCurrent);
     }
 
     [Fact]

@@ -23,7 +23,10 @@ public class FiscalYearService : FiscalYearServiceInterface
         {
             throw new NameAlreadyExistException();
         }
-        await _userRepository.GetByIdAsync(fiscalYear.UserId);
+        if (await _userRepository.GetByIdAsync(fiscalYear.UserId) == null)
+        {
+            throw new AccountUserNotFoundException(fiscalYear.UserId);
+        }
 
         using var tx = TransactionScopeHelper.StartWithRepeatableRead();
 
@@ -38,6 +41,10 @@ public class FiscalYearService : FiscalYearServiceInterface
     public async Task MarkAsCurrent(int id)
     {
         var fiscalYears = await _repo.GetAllAsync();
+        if (fiscalYears.All(x => x.FiscalYearId != id))
+        {
+            throw new FiscalYearNotFoundException(id);
+        }
         using var tx = TransactionScopeHelper.StartWithRepeatableRead();
         foreach (var fiscalYear in fiscalYears)
         {
