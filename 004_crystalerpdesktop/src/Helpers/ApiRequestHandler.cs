@@ -371,7 +371,7 @@ namespace crystal.erp.desktop.Helpers
 
                         if (method is RequestMethod.PUT)
                         {
-                            if (stringParameters is not null || objectParameters is not null)
+                            if (stringParameters is not null || objectParameters is not null || files is not null)
                                 response = await client_test.PutAsync(fullApiUri, multipartContent, cToken);
                             else
                                 response = (await client_test.PutAsJsonAsync(fullApiUri, jsonContent, cToken));
@@ -540,7 +540,7 @@ namespace crystal.erp.desktop.Helpers
                     }
                     else
                     {
-                        result.SingleResult = JsonConvert.DeserializeObject<T>(resultToken.ToString());
+                        result.SingleResult = JsonConvert.DeserializeObject<T>(resultToken.ToString(Formatting.None));
                     }
                 }
             }
@@ -655,8 +655,8 @@ namespace crystal.erp.desktop.Helpers
 
         public FileToUpload(string fieldName, string fileName, byte[] fileByteArray = null, string contentType = "application/octet-stream")
         {
-            FileName = fieldName;
-            DocumentName = fileName;
+            FileName = fileName;
+            DocumentName = fieldName;
             FileByteArray = fileByteArray;
             ContentType = contentType;
         }

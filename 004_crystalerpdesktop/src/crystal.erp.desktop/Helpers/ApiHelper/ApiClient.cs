@@ -72,7 +72,7 @@ namespace crystal.erp.desktop.Helpers.ApiHelper
       using var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = content };
       AttachAuthorizationHeader(request);
 
-      LogRequest(request, data);
+      LogRequest(request, null);
 
       var response = await HttpClient.SendAsync(request);
 

@@ -47,8 +47,15 @@ namespace crystal.erp.desktop.Helpers.ApiHelper
           break;
 
         case ApiStatus.Error:
-          var error = JsonSerializer.Deserialize<ExceptionResponseApiModel>(response.RawContent, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-          UserInterfaceHelpers.Alert("Error", error.Description, "OK", null, "Cancel", null, false, Controls.AlertType.Error);
+          ExceptionResponseApiModel error = null;
+          try
+          {
+            error = JsonSerializer.Deserialize<ExceptionResponseApiModel>(response.RawContent, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+          }
+          catch (JsonException)
+          {
+          }
+          UserInterfaceHelpers.Alert("Error", error?.Description ?? "The server returned an error.", "OK", null, "Cancel", null, false, Controls.AlertType.Error);
 
           break;
       }

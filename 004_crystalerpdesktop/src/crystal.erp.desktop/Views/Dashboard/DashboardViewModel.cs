@@ -34,6 +34,7 @@ namespace crystal.erp.desktop.Views.Dashboard
             set
             {
                 selectedBranch = value;
+                OnPropertyChanged();
                 UserSettings.BranchId = SelectedBranch.BranchId.ToString();
             }
         }

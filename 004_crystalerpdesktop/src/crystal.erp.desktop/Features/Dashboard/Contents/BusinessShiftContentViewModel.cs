@@ -107,6 +107,8 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
 
         private async Task StartRestaurantShiftAsync()
         {
+            if (IsBusy)
+                return;
             try
             {
                 IsBusy = true;

@@ -101,6 +101,8 @@ namespace crystal.erp.desktop.Views.Dashboard.Contents
 
         private async Task StartRestaurantShiftAsync()
         {
+            if (IsBusy) return;
+
             try
             {
                 IsBusy = true;
@@ -157,7 +159,7 @@ namespace crystal.erp.desktop.Views.Dashboard.Contents
 
                 var apiResponse = await ApiRequestHandler.MakeApiRequestAsync<InventoryShiftResponseApiModel>
                 (
-                    url: $"/Restaurant/api/order-shift",
+                    url: $"/api/shift/inventory",
                     method: RequestMethod.POST,
                     body: new SalesOrderShiftCreateRequestApiModel
                     {
@@ -359,6 +361,7 @@ namespace crystal.erp.desktop.Views.Dashboard.Contents
             var tasks = new List<Task>
                 {
                     CheckRestaurantShiftAsync(),
+                    CheckInventoryShiftAsync(),
                 };
             var allTasks = Task.WhenAll(tasks);
             try

@@ -42,6 +42,7 @@ public partial class CustomerListViewModel : ObservableBase
     private void SearchCustomer(string name)
     {
         name = name?.ToLowerInvariant() ?? string.Empty;
+        if (AllCustomers == null) return;
         UserInterfaceHelpers.RunOnMainThread(async () =>
         {
             Customers = new ObservableCollection<RestaurantCustomerResponseApiModel>(AllCustomers.Where(customer => customer.Name.ToLowerInvariant().Contains(name)));

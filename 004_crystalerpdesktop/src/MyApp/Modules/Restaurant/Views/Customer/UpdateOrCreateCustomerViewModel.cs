@@ -248,10 +248,10 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Customer
                     await CreateCustomer();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
-
+                App.LogError(ex);
+                App.Notification.Show("Error", "Failed to save the customer.", NotificationType.Error);
             }
             finally
             {
@@ -291,6 +291,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Customer
             if (!result.Success)
             {
                 App.Notification.Show("Error", result.Message, NotificationType.Error);
+                return;
             }
             else
             {

@@ -61,6 +61,12 @@ public partial class CardPrintViewModel : ObservableBase
 
     private void HandleFrontCardPrint()
     {
+        if (FrontCardImageSource is null)
+        {
+            App.Notification.Show("The card is not ready", "Please wait until the card is generated", Notification.Wpf.NotificationType.Error);
+            return;
+        }
+
         var startinfo = new ProcessStartInfo
         {
             FileName = Path.Combine(CASINO_CARD_IMAGES_ROOT_PATH, CASINO_CARD_FRONT),
@@ -72,6 +78,12 @@ public partial class CardPrintViewModel : ObservableBase
     }
     private void HandleBackCardPrint()
     {
+        if (BackCardImageSource is null)
+        {
+            App.Notification.Show("The card is not ready", "Please wait until the card is generated", Notification.Wpf.NotificationType.Error);
+            return;
+        }
+
         var startinfo = new ProcessStartInfo
         {
             FileName = Path.Combine(CASINO_CARD_IMAGES_ROOT_PATH, CASINO_CARD_BACK),

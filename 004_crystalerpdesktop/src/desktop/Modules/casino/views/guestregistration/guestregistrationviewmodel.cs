@@ -87,6 +87,12 @@ public class GuestRegistrationViewModel : ObservableBase
             if (string.Equals(fileDialog.FileName, DocumentImageFile?.FileName))
                 return;
 
+            using var file = File.OpenRead(fileDialog.FileName);
+            var uploadResponse = await ApiClient.PostMultipartAsync<string>("/Casino/api/guest/upload", null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
+            if (!uploadResponse.IsSuccess)
+                return;
+            _guestTempDocumentPath = uploadResponse.Result;
+
             DocumentImageFile = new FileToUpload(
                 name: Path.GetFileName(fileDialog.FileName),
                 fileName: Path.GetFileName(fileDialog.FileName),
@@ -105,6 +111,12 @@ public class GuestRegistrationViewModel : ObservableBase
         {
             if (string.Equals(fileDialog.FileName, ProfileImageFile?.FileName))
                 return;
+
+            using var file = File.OpenRead(fileDialog.FileName);
+            var uploadResponse = await ApiClient.PostMultipartAsync<string>("/Casino/api/guest/upload", null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
+            if (!uploadResponse.IsSuccess)
+                return;
+            _guestTempProfilePath = uploadResponse.Result;
 
             ProfileImageFile = new FileToUpload(
                 name: Path.GetFileName(fileDialog.FileName),
@@ -182,19 +194,22 @@ public class GuestRegistrationViewModel : ObservableBase
                 return;
             }
 
-            var request = new GuestResponseApiModel
+            var request = new GuestCreateRequestApiModel
             {
                 Name = FullName,
                 Address = Address,
-                AnniversaryDateEng = AnniversaryDate,
+                AnniversaryDate = AnniversaryDate,
                 ClassId = SelectedGuestClass.ClassId,
                 Gender = Gender,
                 EnglishDob = DateOfBirth,
                 GroupId = SelectedGuestGroup.GroupId,
+                Mobile = MobileNumber,
                 PhoneCode = SelectedCountryCode.DialCode,
                 MaritalStatus = MaritalStatus,
                 NationalityId = SelectedNationality.Id,
-                Occupation = BusinessProfession
+                Occupation = BusinessProfession,
+                Profile = _guestTempProfilePath,
+                Document = _guestTempDocumentPath
             };
 
 

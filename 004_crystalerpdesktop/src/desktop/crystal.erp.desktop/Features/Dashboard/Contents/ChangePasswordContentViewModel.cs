@@ -91,6 +91,7 @@ namespace crystal.erp.desktop.Features.Dashboard.Contents
             catch (Exception ex)
             {
                 App.LogError(ex);
+                UserInterfaceHelpers.Alert("Error", "Failed to change password. Please try again.", "OK");
             }
             finally
             {

@@ -241,9 +241,10 @@ public partial class UpdateOrCreateCustomerViewModel : ObservableBase
                 await CreateCustomer();
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-
+            App.LogError(ex);
+            App.Notification.Show("Error", "Failed to save the customer.", NotificationType.Error);
         }
         finally
         {

@@ -106,6 +106,7 @@ public partial class ChangePasswordContentViewModel : ObservableBase
         catch (Exception ex)
         {
             App.LogError(ex);
+            UserInterfaceHelpers.Alert("Error", "Failed to change password. Please try again.", "OK", null, "Cancel", null, false, AlertType.Error);
         }
         finally
         {

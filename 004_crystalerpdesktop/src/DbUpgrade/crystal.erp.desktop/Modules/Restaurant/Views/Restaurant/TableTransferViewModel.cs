@@ -188,7 +188,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                 return;
             }
 
-            int splitQuantity = int.Parse(promptResult.Value);
+            int.TryParse(promptResult.Value, out int splitQuantity);
 
             if (splitQuantity <= 0 || splitQuantity > SelectedDestinationTableOrderItem.Quantity)
             {
@@ -262,7 +262,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                 return;
             }
 
-            int splitQuantity = int.Parse(promptResult.Value);
+            int.TryParse(promptResult.Value, out int splitQuantity);
 
             if (splitQuantity <= 0 || splitQuantity > SelectedSourceTableOrderItem.Quantity)
             {
