@@ -36,6 +36,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
         private readonly INavigationService _navigationService;
         private readonly NavigationStore _navigationStore;
         private MenuCourseGroupViewModel _pendingOrderCourseItem;
+        private readonly List<IDisposable> _signalRSubscriptions = new();
 
         [ObservableProperty]
         public bool canBack;
@@ -87,8 +88,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
         public bool canSave;
 
         [ObservableProperty]
-        private static bool isNonChargeableCheckoutPending;
+        private bool isNonChargeableCheckoutPending;
 
+        [NotifyPropertyChangedFor(nameof(CanDetachCustomer))]
         [ObservableProperty]
         private bool customerAttachInProgress;
 
@@ -154,9 +156,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
             _navigationService = new NavigationService(_navigationStore);
 
-            App.Connection.On("OrderChanged", () => Refresh());
-            App.Connection.On("CustomerCreated", () => Refresh());
-            App.Connection.On("OrderClosed", () => Refresh());
+            _signalRSubscriptions.Add(App.Connection.On("OrderChanged", () => Refresh()));
+            _signalRSubscriptions.Add(App.Connection.On("CustomerCreated", () => Refresh()));
+            _signalRSubscriptions.Add(App.Connection.On("OrderClosed", () => Refresh()));
             SetInitialPage();
         }
 
@@ -596,7 +598,11 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                                          Status = item.First().Status
                                      }))
                             }).ToList();
+                if (_pendingOrderCourseItem != null)
+                    orderCourseItems.Insert(0, _pendingOrderCourseItem);
                 OrderMenuCourseItems = new ObservableCollection<MenuCourseGroupViewModel>(orderCourseItems);
+                if (_pendingOrderCourseItem != null)
+                    UpdateCustomerTotal();
             });
         }
 
@@ -620,6 +626,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             _pendingSplitAddRemarksStore.Splitted -= _pendingSplitAddRemarksStore_Splitted;
             _tableOrderStore.CheckoutCompleted -= _tableOrderStore_CheckoutCompleted;
             _tableOrderStore.OrderCancelled -= _tableOrderStore_OrderCanceled;
+            _signalRSubscriptions.ForEach(x => x.Dispose());
         }
 
         public void UpdateCustomerTotal()

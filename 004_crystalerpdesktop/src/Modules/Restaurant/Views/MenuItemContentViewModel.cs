@@ -130,10 +130,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                     var filteredResults = new ObservableCollection<MenuItemResponseApiModel>(menuResult.Result
                         .Where(x => x.Name.ToLowerInvariant().Contains(query.ToLowerInvariant())).OrderBy(x => x.Name));
 
-                    if (filteredResults.Any())
-                    {
-                        MenuItems = filteredResults;
-                    }
+                    MenuItems = filteredResults;
 
                     DataLoaded = true;
                 }
@@ -168,7 +165,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
                 if (!string.IsNullOrWhiteSpace(query))
                 {
+                    IsBusy = false;
                     await SearchMenuItemsAsync(refresh);
+                    return;
                 }
                 else
                 {

@@ -247,6 +247,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                 return;
             }
 
+            var previousRemarks = orderItem.Remarks;
             try
             {
                 var result = UserInterfaceHelpers.Prompt("Add Remarks",
@@ -285,6 +286,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
                 if (res.Status != System.Net.HttpStatusCode.OK)
                 {
+                    orderItem.Remarks = previousRemarks;
                     App.Notification.Show("Error", res.Message, Notification.Wpf.NotificationType.Error);
                     return;
                 }
@@ -293,6 +295,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             }
             catch (Exception ex)
             {
+                orderItem.Remarks = previousRemarks;
                 App.LogError(ex);
             }
             finally

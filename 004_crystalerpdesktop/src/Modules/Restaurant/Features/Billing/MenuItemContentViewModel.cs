@@ -93,7 +93,7 @@ public partial class MenuItemContentViewModel : ObservableBase
                 var menuItems = new ObservableCollection<MenuItemResponseApiModel>(
                     response.Result.Where(x => x.Name.ToLowerInvariant().Contains(query.ToLowerInvariant())).OrderBy(x => x.Name));
 
-                if (menuItems.Any()) MenuItems = menuItems;
+                MenuItems = menuItems;
                 DataLoaded = true;
             }
         }
@@ -118,7 +118,9 @@ public partial class MenuItemContentViewModel : ObservableBase
             var url = RestaurantEndPoint.GetMenuItems(branchId: long.Parse(UserSettings.BranchId), categoryId: _categoryId);
             if (!string.IsNullOrWhiteSpace(query))
             {
+                IsBusy = false;
                 await SearchMenuItemsAsync(refresh);
+                return;
             }
             else
             {

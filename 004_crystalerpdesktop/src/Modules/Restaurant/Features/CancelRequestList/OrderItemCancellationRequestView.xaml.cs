@@ -41,8 +41,9 @@ public partial class RequestsListViewModel : ObservableBase
             await listTask;
             DataLoaded = true;
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            App.LogError(ex);
         }
         finally
         {

@@ -359,7 +359,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
                         var first = shift.FirstOrDefault();
                         OpeningBalance = first.OrderShiftOpeningAmount;
                         TotalSalesAmount = first.OrderShiftClosingAmount;
-                        PendingCheckoutAmount = pendingRes.Result.PendingOrderTotal;
+                        PendingCheckoutAmount = pendingRes.Result?.PendingOrderTotal ?? 0;
                         ExpectedSalesAmount = TotalSalesAmount + PendingCheckoutAmount;
                     }
                     else

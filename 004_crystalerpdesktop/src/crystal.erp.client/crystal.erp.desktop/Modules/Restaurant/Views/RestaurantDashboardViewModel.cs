@@ -73,6 +73,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
         public ObservableCollection<RestaurantTableGroupViewModel> tableGroups = new();
         private RestaurantTableViewModel _aboutToTransferTable;
         private readonly TableTransferStore _tableTransferStore;
+        private readonly List<IDisposable> _signalRSubscriptions = new();
         [ObservableProperty]
         private string transferMessage;
 
@@ -129,38 +130,38 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
 
             _tableTransferStore.Transfered += _tableTransferStore_Transfered;
-            App.Connection.On<OrderCreateRequestApiModel>(
+            _signalRSubscriptions.Add(App.Connection.On<OrderCreateRequestApiModel>(
                 "OrderCreated",
                 async order =>
                 {
                     await HandleOrderReceivedAsync(order);
-                });
+                }));
 
-            App.Connection.On<InvoiceResponseApiModel>(
+            _signalRSubscriptions.Add(App.Connection.On<InvoiceResponseApiModel>(
                 "OrderCheckedOut", invoice =>
                 {
                     Refresh();
-                });
+                }));
 
-            App.Connection.On<OrderItemCancellationRequestApiResponseModel>(
+            _signalRSubscriptions.Add(App.Connection.On<OrderItemCancellationRequestApiResponseModel>(
                 "OrderItemCancelApproved", orderItem =>
                 {
                     ShowOrderItemCancellationApprovedMessage(orderItem);
-                });
+                }));
 
-            App.Connection.On<OrderItemCancellationRequestApiResponseModel>(
+            _signalRSubscriptions.Add(App.Connection.On<OrderItemCancellationRequestApiResponseModel>(
                 "OrderItemCancelRejected", orderItem =>
                 {
                     ShowOrderItemCancellationRejectedMessage(orderItem);
-                });
+                }));
 
-            App.Connection.On("NonChargeableCheckoutApproved", ShowNonChargeableCheckoutApprovedNotification);
-            App.Connection.On("NonChargeableCheckoutRejected", ShowNonChargeableCheckoutRejectedNotification);
+            _signalRSubscriptions.Add(App.Connection.On("NonChargeableCheckoutApproved", ShowNonChargeableCheckoutApprovedNotification));
+            _signalRSubscriptions.Add(App.Connection.On("NonChargeableCheckoutRejected", ShowNonChargeableCheckoutRejectedNotification));
             
-            App.Connection.On("MenuItemChanged", Refresh);
-            App.Connection.On("MenuGroupChanged", Refresh);
-            App.Connection.On("OrderChanged", Refresh);
-            App.Connection.On("OrderClosed", Refresh);
+            _signalRSubscriptions.Add(App.Connection.On("MenuItemChanged", Refresh));
+            _signalRSubscriptions.Add(App.Connection.On("MenuGroupChanged", Refresh));
+            _signalRSubscriptions.Add(App.Connection.On("OrderChanged", Refresh));
+            _signalRSubscriptions.Add(App.Connection.On("OrderClosed", Refresh));
         }
 
 
@@ -386,7 +387,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                     var shift = list.FirstOrDefault();
                     OpeningBalance = shift!.OrderShiftOpeningAmount;
                     ClosingBalance = shift.OrderShiftClosingAmount;
-                    PendingBalance = pendingRes.Result!.PendingOrderTotal;
+                    PendingBalance = pendingRes.Result?.PendingOrderTotal ?? 0;
                 }
                 else
                 {
@@ -432,6 +433,11 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
         public override void Dispose()
         {
             _tableTransferStore.Transfered -= _tableTransferStore_Transfered;
+            foreach (var subscription in _signalRSubscriptions)
+            {
+                subscription.Dispose();
+            }
+            _signalRSubscriptions.Clear();
         }
     }
 }

@@ -46,8 +46,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.CancelRequestList
 
                 DataLoaded = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                App.LogError(ex);
             }
             finally { IsBusy = false; }
         }

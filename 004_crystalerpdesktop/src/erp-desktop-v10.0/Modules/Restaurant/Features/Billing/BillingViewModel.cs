@@ -44,7 +44,7 @@ public partial class BillingViewModel : ObservableBase
     [ObservableProperty] [NotifyPropertyChangedFor(nameof(SaveButtonText))] private bool savingInProgress;
     [ObservableProperty] private bool canSave;
 
-    [ObservableProperty] private bool customerAttachInProgress;
+    [ObservableProperty] [NotifyPropertyChangedFor(nameof(CanDetachCustomer))] private bool customerAttachInProgress;
     [ObservableProperty] private SharedUserListResponseApiModel selectedUser;
     [ObservableProperty] private ObservableCollection<SharedUserListResponseApiModel> users = [];
 
@@ -165,10 +165,11 @@ public partial class BillingViewModel : ObservableBase
             {
                 App.LogError(ex);
             }
-
+            finally
+            {
+                IsBusy = false;
+            }
         });
-
-        IsBusy = false;
     }
 
     private void _pendingSplitAddRemarksStore_Splitted(List<OrderItemViewModel> orderItems)

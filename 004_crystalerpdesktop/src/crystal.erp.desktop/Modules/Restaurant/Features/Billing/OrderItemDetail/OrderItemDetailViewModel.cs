@@ -178,6 +178,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
             if (RemarksAddInProgress)
                 return;
 
+            var previousRemarks = orderItem.Remarks;
             try
             {
                 var result = UserInterfaceHelpers.Prompt("Add Remarks", "eg: Burger without Lettuce", orderItem.Remarks, "Add");
@@ -195,6 +196,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
 
                 if (!res.IsSuccess)
                 {
+                    orderItem.Remarks = previousRemarks;
                     return;
                 }
 
@@ -202,6 +204,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
             }
             catch (Exception ex)
             {
+                orderItem.Remarks = previousRemarks;
                 App.LogError(ex);
             }
             finally
