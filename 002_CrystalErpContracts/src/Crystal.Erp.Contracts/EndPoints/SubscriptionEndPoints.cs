@@ -6,8 +6,8 @@ namespace Crystal.Erp.Contracts.EndPoints
 
         public const string SendSmsToCustomerBaseEndPoint = ModuleSegment + "send-sms-to-customer-setup";
         public const string SendSmsToCustomerIdName = "{id}";
-        public const string SendSmsToCustomerActivateEndPoint = ModuleSegment + "send-sms-to-customer-setup" + "{id}/activate";
-        public const string SendSmsToCustomerDeactivateEndPoint = ModuleSegment + "send-sms-to-customer-setup" + "{id}/deactivate";
+        public const string SendSmsToCustomerActivateEndPoint = ModuleSegment + "send-sms-to-customer-setup" + "/{id}/activate";
+        public const string SendSmsToCustomerDeactivateEndPoint = ModuleSegment + "send-sms-to-customer-setup" + "/{id}/deactivate";
 
         public const string BusinessDayBaseEndPoint = ModuleSegment + "business-day";
 

@@ -37,7 +37,7 @@ namespace Crystal.Erp.Contracts.EndPoints
         public const string GetProfile = ModuleSegment + "customer" + "/{customerId}" + "/get-profile";
         public const string GetOpening = ModuleSegment + "customer" + "/{customerId}" + "/get-opening";
         public const string UpdateOpening = ModuleSegment + "customer" + "/update-opening";
-        public const string CustomerTotalDueEndPoint = ModuleSegment + "customer/{customerId}/" + "/total-due";
+        public const string CustomerTotalDueEndPoint = ModuleSegment + "customer/{customerId}" + "/total-due";
 
         //Customer Due Report
         public const string CustomerDueReportBaseEndPoint = $"{ModuleSegment}customer-due-report";
@@ -53,7 +53,7 @@ namespace Crystal.Erp.Contracts.EndPoints
         public const string NonChargeableTypeBaseEndPoint = $"{ModuleSegment}non-chargeable-type";
         public const string NonChargeableTypeIdName = "{nonChargeableTypeId}";
         public const string NonChargeableTypeActivateEndPoint = $"{ModuleSegment}non-chargeable-type/{{nonChargeableTypeId}}/activate";
-        public const string NonChargeableTypeDeactivateEndPoint = $"{ModuleSegment}non-chargeable-type/{{nonChargeableTypeId}}/deaactivate";
+        public const string NonChargeableTypeDeactivateEndPoint = $"{ModuleSegment}non-chargeable-type/{{nonChargeableTypeId}}/deactivate";
         #endregion
         #region Invoice
         public const string RestaurantInvoiceListUrl = "/api/restaurant/invoices";
@@ -298,8 +298,8 @@ namespace Crystal.Erp.Contracts.EndPoints
         public const string OrderSingleEndPoint = ModuleSegment + "order/{orderId}";
         public const string OrderTransfer = ModuleSegment + "order-transfer";
         public const string OrderDetail = RestaurantEndPoint.ModuleSegment + "order/{orderId}/details";
-        public const string GetOrderItemDetails = ModuleSegment + "{orderId}" + "/order-items/{orderItemId}";
-        public const string Order = ModuleSegment + "order{orderId}";
+        public const string GetOrderItemDetails = ModuleSegment + "order/{orderId}" + "/order-items/{orderItemId}";
+        public const string Order = ModuleSegment + "order/{orderId}";
         public static string GetOrder(long orderId) => OrderSingleEndPoint.Replace(OrderIdName, orderId.ToString());
 
         public const string OrderPrintEndPoint = ModuleSegment + "order/{orderId}/print";

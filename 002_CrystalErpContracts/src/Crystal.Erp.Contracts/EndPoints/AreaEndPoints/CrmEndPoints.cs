@@ -9,6 +9,6 @@ public static class CrmEndPoints
     public const string CrmCustomerGroupBaseEndPoint = ModuleSegment + "customer-group";
     public const string CrmCustomerGroupMarkAsDefaultEndPointEndPoint = ModuleSegment + "customer-group/" + CrmCustomerGroupIdSegment + "/markAsDefault";
 
-    public static string CustomerGetAllByNumberEndPoint(string number) => "api/customer/" + number + "/number";
-    public static string CustomerGetAllByCodeEndPoint(string code) => "api/customer/" + code + "/code";
+    public static string CustomerGetAllByNumberEndPoint(string number) => ModuleSegment + "customer/" + number + "/number";
+    public static string CustomerGetAllByCodeEndPoint(string code) => ModuleSegment + "customer/" + code + "/code";
 }

@@ -10,8 +10,8 @@ public static class EducationEndPoint
     public static string ProgramDeactivateEndPoint(long programId) => $"{ProgramBaseEndPoint}{programId}/deactivate";
     public static string SchoolActivateSendSmsToCustomerEndPoint(long id) => $"{SchoolSendSmsToCustomerBaseEndPoint}{id}/activate";
     public static string SchoolDeactivateSendSmsToCustomerEndPoint(long id) => $"{SchoolSendSmsToCustomerBaseEndPoint}{id}/deactivate";
-    public static string FeeChargeGroupUpdateEndPoint(long groupId) => $"{ProgramBaseEndPoint}{groupId}";
-    public static string FeeChargeGroupActivateEndPoint(long groupId) => $"{ProgramBaseEndPoint}{groupId}/activate";
-    public static string FeeChargeGroupDeactivateEndPoint(long groupId) => $"{ProgramBaseEndPoint}{groupId}/deactivate";
+    public static string FeeChargeGroupUpdateEndPoint(long groupId) => $"{FeeChargeGroupBaseEndPoint}{groupId}";
+    public static string FeeChargeGroupActivateEndPoint(long groupId) => $"{FeeChargeGroupBaseEndPoint}{groupId}/activate";
+    public static string FeeChargeGroupDeactivateEndPoint(long groupId) => $"{FeeChargeGroupBaseEndPoint}{groupId}/deactivate";
 
 }

@@ -73,15 +73,15 @@ public static class HotelEndPoint
 
     public const string RoomServiceCategoryBaseEndPoint = ModuleSegment + "room-service-category";
     public const string RoomServiceCategoryIdName = "{id}";
-    public const string RoomServiceCategorySingleEndPoint = ModuleSegment + "room-service/" + RoomServiceCategoryIdName;
-    public const string RoomServiceCategoryActivateEndPoint = ModuleSegment + "room-service/" + RoomServiceCategoryIdName + "/activate";
-    public const string RoomServiceCategoryDeactivateEndPoint = ModuleSegment + "room-service/" + RoomServiceCategoryIdName + "/deactivate";
+    public const string RoomServiceCategorySingleEndPoint = ModuleSegment + "room-service-category/" + RoomServiceCategoryIdName;
+    public const string RoomServiceCategoryActivateEndPoint = ModuleSegment + "room-service-category/" + RoomServiceCategoryIdName + "/activate";
+    public const string RoomServiceCategoryDeactivateEndPoint = ModuleSegment + "room-service-category/" + RoomServiceCategoryIdName + "/deactivate";
     public const string RoomsByHouseKeepingAreaBaseEndPoint = ModuleSegment + "rooms-by-house-keeping-area";
     public const string RoomsByHouseKeepingAreaIdName = "{id}";
     public const string RoomsByHouseKeepingAreaAssignRoomEndPoint = ModuleSegment + "rooms-by-house-keeping-area/{id}/assign-room";
-    public static string RoomMarkAsCleanEndPoint(long roomId) => ModuleSegment + "house-keeping" + roomId.ToString() + "/mark-as-clean";
-    public static string RoomMarkAsDirtyEndPoint(long roomId) => ModuleSegment + "house-keeping" + roomId.ToString() + "/mark-as-dirty";
-    public static string HouseKeepingAreaAssignedToRoomEndPoint(long roomId) => ModuleSegment + "rooms-by-house-keeping-area" + roomId.ToString() + "/house-keeping-area-assign-to-room";
+    public static string RoomMarkAsCleanEndPoint(long roomId) => ModuleSegment + "house-keeping/" + roomId.ToString() + "/mark-as-clean";
+    public static string RoomMarkAsDirtyEndPoint(long roomId) => ModuleSegment + "house-keeping/" + roomId.ToString() + "/mark-as-dirty";
+    public static string HouseKeepingAreaAssignedToRoomEndPoint(long roomId) => ModuleSegment + "rooms-by-house-keeping-area/" + roomId.ToString() + "/house-keeping-area-assign-to-room";
 
     public const string HouseKeepingTaskTypeBaseEndPoint = ModuleSegment + "house-keeping-task-type";
     public const string HouseKeepingTaskTypeIdName = "{id}";
@@ -111,21 +111,21 @@ public static class HotelEndPoint
     public const string RoomAmenityBaseEndPoint = ModuleSegment + "room-amenity";
     public const string RoomAmenityIdName = "{id}";
 
-    public const string RoomSingleEndPoint = ModuleSegment + "room-floor/{id}";
-    public const string RoomActivateEndPoint = ModuleSegment + "room-item/{id}/activate";
-    public const string RoomDeactivateEndPoint = ModuleSegment + "room-item/{id}/deactivate";
+    public const string RoomSingleEndPoint = ModuleSegment + "room/{id}";
+    public const string RoomActivateEndPoint = ModuleSegment + "room/{id}/activate";
+    public const string RoomDeactivateEndPoint = ModuleSegment + "room/{id}/deactivate";
 
     public const string RoomItemBaseEndPoint = ModuleSegment + "room-item";
     public const string RoomItemIdName = "{id}";
 
-    public const string RoomItemSingleEndPoint = ModuleSegment + "room-floor/{id}";
+    public const string RoomItemSingleEndPoint = ModuleSegment + "room-item/{id}";
     public const string RoomItemActivateEndPoint = ModuleSegment + "room-item/{id}/activate";
     public const string RoomItemDeactivateEndPoint = ModuleSegment + "room-item/{id}/deactivate";
 
     public const string RoomItemMasterBaseEndPoint = ModuleSegment + "room-item-master";
     public const string RoomItemMasterIdName = "{id}";
 
-    public const string RoomItemMasterSingleEndPoint = ModuleSegment + "room-floor/{id}";
+    public const string RoomItemMasterSingleEndPoint = ModuleSegment + "room-item-master/{id}";
     public const string RoomItemMasterActivateEndPoint = ModuleSegment + "room-item-master/{id}/activate";
     public const string RoomItemMasterDeactivateEndPoint = ModuleSegment + "room-item-master/{id}/deactivate";
 
@@ -174,9 +174,9 @@ public static class HotelEndPoint
 
     public const string RateGroupBaseEndPoint = ModuleSegment + "rate-group";
     public const string RateGroupIdName = "{id}";
-    public const string RateGroupSingleEndPoint = ModuleSegment + "rate-class/{id}";
-    public const string RateGroupActivateEndPoint = ModuleSegment + "rate-class/{id}/activate";
-    public const string RateGroupDeactivateEndPoint = ModuleSegment + "rate-class/{id}/deactivate";
+    public const string RateGroupSingleEndPoint = ModuleSegment + "rate-group/{id}";
+    public const string RateGroupActivateEndPoint = ModuleSegment + "rate-group/{id}/activate";
+    public const string RateGroupDeactivateEndPoint = ModuleSegment + "rate-group/{id}/deactivate";
 
     public const string GuestTypeBaseEndPoint = ModuleSegment + "guest-type";
     public const string GuestTypeIdName = "{id}";

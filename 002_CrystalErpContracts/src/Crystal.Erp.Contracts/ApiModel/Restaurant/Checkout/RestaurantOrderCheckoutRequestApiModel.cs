@@ -5,6 +5,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Checkout;
 public class RestaurantOrderCheckoutRequestApiModel
 {
     [Required]
+    [Range(1, long.MaxValue)]
     public long TableOrderId { get; set; }
 
     [Required]

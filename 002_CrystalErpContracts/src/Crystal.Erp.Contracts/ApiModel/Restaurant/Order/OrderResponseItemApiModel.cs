@@ -94,7 +94,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
                     return TextColorUnsaved;
                 if (elapsed.TotalMinutes > this.GetStandardTime())
                     return TextColorOverdue;
-                return TextColorOverdue;//synced color
+                return TextColorSynced;//synced color
 
             }
 

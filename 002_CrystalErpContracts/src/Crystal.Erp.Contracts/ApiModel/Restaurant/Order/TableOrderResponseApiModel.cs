@@ -65,6 +65,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
             if (lastAddedItem is { OrderItemId: <= 0 })
             {
                 lastAddedItem.Quantity += apiModel.Quantity;
+                lastAddedItem.Amount += apiModel.Amount;
             }
             else
             {

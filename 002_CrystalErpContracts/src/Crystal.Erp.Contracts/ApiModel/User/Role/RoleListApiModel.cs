@@ -4,6 +4,6 @@ namespace Crystal.Erp.Contracts.ApiModel.User.Role
 {
     public class RoleListApiModel
     {
-        public IList<RoleListApiModel> RoleList { get; set; }
+        public IList<RoleResponseApiModel> RoleList { get; set; }
     }
 }

@@ -126,16 +126,16 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
         public void IncreaseQuantity(int quantity)
         {
             Quantity += quantity;
-            CalculateAmount(Rate, quantity);
+            CalculateAmount(Rate, Quantity);
         }
 
         public void DecreaseQuantity(int quantity)
         {
             Quantity -= quantity;
-            CalculateAmount(Rate, quantity);
+            CalculateAmount(Rate, Quantity);
         }
 
-        private void CalculateAmount(decimal rate, int quantity)
+        private void CalculateAmount(decimal rate, decimal quantity)
         {
             Amount = rate * quantity;
         }

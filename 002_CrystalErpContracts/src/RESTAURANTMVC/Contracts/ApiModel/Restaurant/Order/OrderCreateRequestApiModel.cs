@@ -95,6 +95,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
             if (orignalItem != null && orignalItem.OrderItemId <= 0)
             {
                 orignalItem.Quantity += apiModel.Quantity;
+                orignalItem.Amount += apiModel.Amount;
             }
             else
             {
@@ -109,7 +110,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
         }
         public virtual void CancelOrderItem(string guid)
         {
-            var menuItem = OrderItems.SingleOrDefault(x => x.MenuItemGuid == guid);
+            var menuItem = OrderItems.LastOrDefault(x => x.MenuItemGuid == guid);
             if (menuItem.Status == StatusCancelled)
             {
                 throw new Exception("Order item is already cancelled.");

@@ -136,12 +136,12 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
         public void IncreaseQuantity(int quantity)
         {
             this.Quantity = this.Quantity + quantity;
-            this.CalculateAmount(this.Rate, quantity);
+            this.CalculateAmount(this.Rate, this.Quantity);
         }
         public void DecreaseQuantity(int quantity)
         {
             this.Quantity = this.Quantity - quantity;
-            this.CalculateAmount(this.Rate, quantity);   
+            this.CalculateAmount(this.Rate, this.Quantity);   
         }
         private void CalculateAmount(decimal rate, int quantity)
         {
