@@ -139,6 +139,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
         public void Dispose()
         {
             doc.PrintPage -= PrintPage;
+            doc.Dispose();
         }
     }
 }

@@ -59,7 +59,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
         public void Print()
         {
             var printers = printersettings
-                .Where(a => a.Department.RestaurantSectionId == RestaurantSectionId)
+                .Where(a => a.RestaurantSection.BusinessSectionId == RestaurantSectionId)
                 .Where(a => a.Area.RestaurantAreaId == TableWithAreaInfo.RestaurantAreaId)
                 .ToList();
 
@@ -105,13 +105,13 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
                 billPrinterExtension.PrintInMiddle(company.Address, billPrinterExtension.TitleFont, billPrinterExtension.TitleBrush);
             }
 
-            var printer = printersettings.SingleOrDefault(a => a.Department.RestaurantSectionId == RestaurantSectionId && TableWithAreaInfo.RestaurantAreaId == a.Area.RestaurantAreaId);
+            var printer = printersettings.FirstOrDefault(a => a.RestaurantSection.BusinessSectionId == RestaurantSectionId && TableWithAreaInfo.RestaurantAreaId == a.Area.RestaurantAreaId);
             var cancelMsg = "";
             if (isOrderItemCanceled)
             {
                 cancelMsg = "[ CANCELLED ]";
             }
-            billPrinterExtension.PrintInMiddle($"{(string.IsNullOrWhiteSpace(printer.Department.Title) ? "KOT / BOT" : printer.Department.Title)} {cancelMsg}", billPrinterExtension.TitleFontUnderline, new SolidBrush(Color.Black));
+            billPrinterExtension.PrintInMiddle($"{(string.IsNullOrWhiteSpace(printer.RestaurantSection.Title) ? "KOT / BOT" : printer.RestaurantSection.Title)} {cancelMsg}", billPrinterExtension.TitleFontUnderline, Brushes.Black);
 
             billPrinterExtension.Offset(1);
 

@@ -122,7 +122,7 @@ public class Kot
         {
             orderItemStatus = "[ CANCELLED ]";
         }
-        billPrinterExtension.PrintInMiddle($"{(string.IsNullOrWhiteSpace(printerSetting.RestaurantSection.Title) ? "KOT / BOT" : printerSetting.RestaurantSection.Title)} {orderItemStatus}", billPrinterExtension.TitleFontUnderline, new SolidBrush(Color.Black));
+        billPrinterExtension.PrintInMiddle($"{(string.IsNullOrWhiteSpace(printerSetting.RestaurantSection.Title) ? "KOT / BOT" : printerSetting.RestaurantSection.Title)} {orderItemStatus}", billPrinterExtension.TitleFontUnderline, Brushes.Black);
         billPrinterExtension.Offset(1);
         billPrinterExtension.PrintString(
             $"ORDER NO: {tableOrderId}  KOT NO: {batchNo}");

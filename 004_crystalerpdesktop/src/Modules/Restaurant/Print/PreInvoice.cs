@@ -97,7 +97,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             //print title 
             _billPrinterExtension.PrintInMiddle("ORDER SLIP",
                 _billPrinterExtension.TitleFontUnderline,
-                new SolidBrush(Color.Black));
+                Brushes.Black);
 
             _billPrinterExtension.Offset(1);
 
@@ -245,6 +245,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
         public void Dispose()
         {
             Doc.PrintPage -= PrintPage;
+            Doc.Dispose();
         }
     }
 }

@@ -25,11 +25,15 @@ public partial class OrderSlipView : BaseView
                 _vm.TotalPayable = (_vm.Total - current) < 0 ? 0 : (_vm.Total - current);
 
                 if (_vm.DiscountPercent > 100 || _vm.DiscountPercent < 0)
+                {
                     _vm.Discount = _vm.DiscountPercent = 0;
+                    _vm.TotalPayable = _vm.Total;
+                }
             }
             catch
             {
                 _vm.Discount = _vm.DiscountPercent = 0;
+                _vm.TotalPayable = _vm.Total;
             }
         };
 
@@ -44,10 +48,16 @@ public partial class OrderSlipView : BaseView
                     _vm.Discount = Math.Round((current / 100) * _vm.Total, 2);
                     _vm.TotalPayable = (_vm.Total - _vm.Discount) < 0 ? 0 : (_vm.Total - _vm.Discount);
                 }
+                else
+                {
+                    _vm.Discount = _vm.DiscountPercent = 0;
+                    _vm.TotalPayable = _vm.Total;
+                }
             }
             catch
             {
                 _vm.Discount = _vm.DiscountPercent = 0;
+                _vm.TotalPayable = _vm.Total;
             }
         };
 

@@ -58,8 +58,14 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Customer
             TotalTenderedAmount - AmountToPay > 0 ?
                 TotalTenderedAmount - AmountToPay : 0;
 
-        public decimal TotalTenderedAmount => PaymentMethods.Sum(x => x.TenderedAmount);
+        public decimal TotalTenderedAmount => PaymentMethods?.Sum(x => x.TenderedAmount) ?? 0;
         public decimal AmountToPay => Customer.CurrentBalance - Discount >= 0 ? Customer.CurrentBalance - Discount : 0;
+
+        partial void OnDiscountChanged(decimal value)
+        {
+            AdvanceAmount = ReturnAmount = TotalReturnAmount;
+            PendingAmount = (AmountToPay - TotalTenderedAmount) >= 0 ? AmountToPay - TotalTenderedAmount : 0;
+        }
 
         public async Task GetBranchInfoAsync()
         {
@@ -119,11 +125,16 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Customer
             WindowHelper.CloseActiveWindow();
         }
         [RelayCommand]
-        public async void Save()
+        public async Task Save()
         {
             if (SelectedBranch == null || SelectedBranch.BranchId <= 0)
             {
                 App.Notification.Show("Please Choose a branch before making a payment.", NotificationType.None);
+                return;
+            }
+            if (PaymentMethods == null)
+            {
+                App.Notification.Show("Payment methods are not loaded yet.", NotificationType.None);
                 return;
             }
             RestaurantDuePaymentCreateRequestApiModel data = new()

@@ -78,7 +78,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
                 billPrinterExtension.PrintInMiddle("PAN NO: " + company.PanNumber, billPrinterExtension.TitleFont, billPrinterExtension.TitleBrush);
             }
             //core section
-            billPrinterExtension.PrintInMiddle("ORDER SLIP", billPrinterExtension.TitleFontUnderline, new SolidBrush(Color.Black));
+            billPrinterExtension.PrintInMiddle("ORDER SLIP", billPrinterExtension.TitleFontUnderline, Brushes.Black);
             billPrinterExtension.Offset(1);
 
             if (!string.IsNullOrEmpty(customer?.FullName))
@@ -215,6 +215,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
         public void Dispose()
         {
             doc.PrintPage -= new PrintPageEventHandler(this.PrintPage);
+            doc.Dispose();
         }
     }
 }

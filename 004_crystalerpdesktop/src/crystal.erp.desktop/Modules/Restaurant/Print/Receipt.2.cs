@@ -98,7 +98,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
             billPrinterExtension.PrintInMiddle("STORE : " + BillApiModel.Branch.Name.ToUpper(), billPrinterExtension.TitleFont, billPrinterExtension.TitleBrush);
             //core section
             billPrinterExtension.Offset(1);
-            billPrinterExtension.PrintInMiddle("ABBREVIATED TAX INVOICE", billPrinterExtension.TitleFontUnderline, new SolidBrush(Color.Black));
+            billPrinterExtension.PrintInMiddle("ABBREVIATED TAX INVOICE", billPrinterExtension.TitleFontUnderline, Brushes.Black);
             billPrinterExtension.Offset(1);
 
             string printedTimeText = "";

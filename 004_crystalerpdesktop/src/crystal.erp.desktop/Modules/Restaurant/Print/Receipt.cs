@@ -81,7 +81,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             _billPrinterExtension.G.InterpolationMode = InterpolationMode.HighQualityBicubic;
             _billPrinterExtension.G.PixelOffsetMode = PixelOffsetMode.HighQuality;
             _billPrinterExtension.Offset(1);
-            if (bool.TryParse(Company.ShowCompanyInfoInBillReceipt, out bool showCompanyInfo))
+            if (bool.TryParse(Company.ShowCompanyInfoInBillReceipt, out bool showCompanyInfo) && showCompanyInfo)
             {
                 if (!string.IsNullOrEmpty(Company.Slogan))
                 {
@@ -95,7 +95,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
 
             _billPrinterExtension.PrintInMiddle("STORE : " + BillApiModel.Branch.Name.ToUpper(), _billPrinterExtension.TitleFont, _billPrinterExtension.DefaultBrush);
             _billPrinterExtension.Offset(1);
-            _billPrinterExtension.PrintInMiddle("ABBREVIATED TAX INVOICE", _billPrinterExtension.TitleFontUnderline, new System.Drawing.SolidBrush(System.Drawing.Color.Black));
+            _billPrinterExtension.PrintInMiddle("ABBREVIATED TAX INVOICE", _billPrinterExtension.TitleFontUnderline, System.Drawing.Brushes.Black);
 
             _billPrinterExtension.Offset(1);
             string copyText = "";

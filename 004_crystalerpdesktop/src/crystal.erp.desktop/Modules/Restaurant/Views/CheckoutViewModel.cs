@@ -131,7 +131,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             ReturnAmount = TotalReturnAmount;
             PendingAmount = TotalPayable - TotalTenderedAmount >= 0 ? TotalPayable - TotalTenderedAmount : 0;
 
-            if (paymentMethod.Type.ToLowerInvariant() == "cash" && ReturnAmount > 0)
+            if (paymentMethod.Type.ToLowerInvariant() == "cash")
             {
                 paymentMethod.ReturnAmount = ReturnAmount;
                 paymentMethod.PaidAmount = value - TotalReturnAmount;
@@ -344,7 +344,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
                 {
                     CustomerId = 0;
                     FullName = null;
-                    mobileNumber = null;
+                    MobileNumber = null;
                     App.Notification.Show("Error", "No customer found", type: NotificationType.Error);
                 }
             }
@@ -441,9 +441,9 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             var actualDiscount = Discount;
             var actualGrandTotal = grandTotal - actualDiscount;
 
-            var vatAmount = Math.Round(actualGrandTotal - (actualGrandTotal / 1.13m));
+            var vatAmount = Math.Round(actualGrandTotal - (actualGrandTotal / 1.13m), 2);
             var taxable = actualGrandTotal - vatAmount;
-            var calculatedDiscount = Math.Round(actualDiscount / 1.13m);
+            var calculatedDiscount = Math.Round(actualDiscount / 1.13m, 2);
 
             ActualDiscount = Math.Round(calculatedDiscount, 2);
             Taxable = Math.Round(taxable, 2);
@@ -496,7 +496,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             }
 
             NonChargeableTypes = new ObservableCollection<NonChargeableTypeResponseApiModel>(request.Result);
-            SelectedNonChargeableType = NonChargeableTypes.First();
+            SelectedNonChargeableType = NonChargeableTypes.FirstOrDefault();
         }
 
         public async Task LoadCheckoutDataAsync()

@@ -190,6 +190,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Checkout
             catch (Exception ex)
             {
                 App.LogError(ex);
+                App.Notification.Show("Error", ex.Message, NotificationType.Error);
             }
             finally
             {

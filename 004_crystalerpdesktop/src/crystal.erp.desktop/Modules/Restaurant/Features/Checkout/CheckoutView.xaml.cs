@@ -44,6 +44,8 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Checkout
                     var percent = decimal.Parse(DiscountPercentBox.Text);
                     if (percent > 0 && percent <= 100)
                         _vm.Discount = Math.Round(((percent / 100) * _vm.Total), 2);
+                    else
+                        _vm.Discount = _vm.DiscountPercent = 0;
                 }
                 catch
                 {

@@ -118,7 +118,7 @@ public partial class CheckoutViewModel : ObservableBase
         ReturnAmount = TotalReturnAmount;
         PendingAmount = TotalPayable - TotalTenderedAmount >= 0 ? TotalPayable - TotalTenderedAmount : 0;
 
-        if (paymentMethod.PaymentMethodType.ToLowerInvariant() == "cash" && ReturnAmount > 0)
+        if (paymentMethod.PaymentMethodType.ToLowerInvariant() == "cash")
         {
             paymentMethod.ReturnAmount = ReturnAmount;
         }
@@ -348,9 +348,9 @@ public partial class CheckoutViewModel : ObservableBase
     public void CalculateTotal(decimal total)
     {
         decimal totalWithDiscount = total - Discount;
-        var tax = Math.Round(totalWithDiscount - (totalWithDiscount / 1.13m)); // Exact before 13 percent of base amount
+        var tax = Math.Round(totalWithDiscount - (totalWithDiscount / 1.13m), 2); // Exact before 13 percent of base amount
         decimal taxable = totalWithDiscount - tax;
-        decimal actualDiscount = Math.Round(Discount / 1.13m);
+        decimal actualDiscount = Math.Round(Discount / 1.13m, 2);
 
         ActualDiscount = Math.Round(actualDiscount, 2);
         Taxable = Math.Round(taxable, 2);

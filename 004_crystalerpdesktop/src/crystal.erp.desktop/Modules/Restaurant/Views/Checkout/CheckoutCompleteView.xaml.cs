@@ -219,6 +219,8 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             }
             catch (Exception ex)
             {
+                App.LogError(ex);
+                App.Notification.Show("Error", ex.Message, NotificationType.Error);
             }
             finally
             {

@@ -60,12 +60,18 @@ public partial class DeuPaymentViewModel : ObservableBase
 
     public decimal TotalTenderedAmount
     {
-        get { return PaymentMethods.Sum(x => x.TenderedAmount); }
+        get { return PaymentMethods?.Sum(x => x.TenderedAmount) ?? 0; }
     }
 
     public decimal AmountToPay
     {
         get { return Customer.CurrentBalance - Discount >= 0 ? Customer.CurrentBalance - Discount : 0; }
+    }
+
+    partial void OnDiscountChanged(decimal value)
+    {
+        AdvanceAmount = ReturnAmount = TotalReturnAmount;
+        PendingAmount = (AmountToPay - TotalTenderedAmount) >= 0 ? AmountToPay - TotalTenderedAmount : 0;
     }
 
     [ObservableProperty] public ObservableCollection<PaymentMethodViewModel> paymentMethods;
@@ -124,11 +130,16 @@ public partial class DeuPaymentViewModel : ObservableBase
     }
 
     [RelayCommand]
-    public async void Save()
+    public async Task Save()
     {
         if (SelectedBranch == null || SelectedBranch.BranchId <= 0)
         {
             App.Notification.Show("Please Choose a branch before making a payment.");
+            return;
+        }
+        if (PaymentMethods == null)
+        {
+            App.Notification.Show("Payment methods are not loaded yet.");
             return;
         }
 

@@ -58,7 +58,7 @@ public partial class CustomerStatementViewModel : ObservableBase
 		_customer = customer;
 	}
 
-	public bool HasOrders => SelectedStatement.OrderDetails.Count > 0;
+	public bool HasOrders => SelectedStatement?.OrderDetails.Count > 0;
 
 	public async Task GetStatement()
 	{
@@ -129,7 +129,7 @@ public partial class CustomerStatementViewModel : ObservableBase
 				customer.PrimaryMobile = data.Result.PrimaryMobile;
 			}
 
-			RestaurantInvoicePrint print = new RestaurantInvoicePrint(res.Result, company, customer, dateOfPrint: DateTimeHelper.ToNepaliShortDate(DateTime.Now), dateOfInvoice: DateTimeHelper.ToNepaliShortDate(DateTime.Now), isTakeAway: false);
+			RestaurantInvoicePrint print = new RestaurantInvoicePrint(res.Result, company, customer, dateOfPrint: DateTimeHelper.ToNepaliShortDate(DateTime.Now), dateOfInvoice: res.Result.TransactionDateNp, isTakeAway: false);
 			print.Print(printerName);
 		}
 		catch (System.Exception e)
