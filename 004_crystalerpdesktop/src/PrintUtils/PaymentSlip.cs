@@ -78,7 +78,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
                 billPrinterExtension.PrintInMiddle("PAN NO: " + company.PanNumber, billPrinterExtension.TitleFont, billPrinterExtension.TitleBrush);
             }
 
-            billPrinterExtension.PrintInMiddle("Payment SLIP", billPrinterExtension.TitleFontUnderline, new SolidBrush(Color.Black));
+            billPrinterExtension.PrintInMiddle("Payment SLIP", billPrinterExtension.TitleFontUnderline, Brushes.Black);
 
             billPrinterExtension.Offset(1);
 

@@ -51,7 +51,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             billPrinterExtension.PrintInMiddle(inventoryShiftClosingResponse.CompanyAddress, billPrinterExtension.TitleFont, billPrinterExtension.DefaultBrush);
 
             billPrinterExtension.Offset(1);
-            billPrinterExtension.PrintInMiddle("CASHIER'S SALES REPORT", billPrinterExtension.TitleFontUnderline, new SolidBrush(System.Drawing.Color.Black));
+            billPrinterExtension.PrintInMiddle("CASHIER'S SALES REPORT", billPrinterExtension.TitleFontUnderline, Brushes.Black);
             billPrinterExtension.Offset(1);
             billPrinterExtension.DrawDivider();
 

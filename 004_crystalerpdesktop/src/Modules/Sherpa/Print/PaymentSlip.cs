@@ -98,7 +98,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             //print title 
             _billPrinterExtension.PrintInMiddle("Payment SLIP",
                 _billPrinterExtension.TitleFontUnderline,
-                new SolidBrush(Color.Black));
+                Brushes.Black);
 
             _billPrinterExtension.Offset(1);
 

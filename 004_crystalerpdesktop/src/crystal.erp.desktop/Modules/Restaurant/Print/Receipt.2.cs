@@ -219,6 +219,7 @@ namespace Crystal.ERP.Desktop.Modules.Restaurant.Print
         public void Dispose()
         {
             doc.PrintPage -= new PrintPageEventHandler(this.PrintPage);
+            doc.Dispose();
         }
     }
 }

@@ -205,6 +205,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
         public void Dispose()
         {
             Doc.PrintPage -= PrintPage;
+            Doc.Dispose();
         }
     }
 }
