@@ -2,6 +2,7 @@ using Crystal.Erp.Contracts.ApiModel.Casino.Guest;
 using Crystal.Erp.Contracts.ApiModel.Casino.GuestClass;
 using Crystal.Erp.Contracts.ApiModel.Casino.GuestGroup;
 using Crystal.Erp.Contracts.ApiModel.Common;
+using Crystal.Erp.Contracts.EndPoints;
 using crystal.erp.desktop.Controls;
 using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Helpers.ApiHelper;
@@ -88,7 +89,7 @@ public class GuestRegistrationViewModel : ObservableBase
                 return;
 
             using var file = File.OpenRead(fileDialog.FileName);
-            var uploadResponse = await ApiClient.PostMultipartAsync<string>("/Casino/api/guest/upload", null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
+            var uploadResponse = await ApiClient.PostMultipartAsync<string>(CasinoEndPoints.GuestImageUploadEndPoint, null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
             if (!uploadResponse.IsSuccess)
                 return;
             _guestTempDocumentPath = uploadResponse.Result;
@@ -113,7 +114,7 @@ public class GuestRegistrationViewModel : ObservableBase
                 return;
 
             using var file = File.OpenRead(fileDialog.FileName);
-            var uploadResponse = await ApiClient.PostMultipartAsync<string>("/Casino/api/guest/upload", null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
+            var uploadResponse = await ApiClient.PostMultipartAsync<string>(CasinoEndPoints.GuestImageUploadEndPoint, null, new Dictionary<string, Stream> { [Path.GetFileName(fileDialog.FileName)] = file });
             if (!uploadResponse.IsSuccess)
                 return;
             _guestTempProfilePath = uploadResponse.Result;
