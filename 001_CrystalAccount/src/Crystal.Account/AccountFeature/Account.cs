@@ -69,17 +69,17 @@ public class Account
 
 	public override bool Equals(object obj)
 	{
-		var f = obj as Account;
+		var other = obj as Account;
 
-		if (f == null)
+		if (other == null)
 		{
 			return false;
 		}
 
-		return AccountId == f.AccountId
-		       && Name == f.Name
-		       && Code == f.Code
-		       && AccountGroup == f.AccountGroup;
+		return AccountId == other.AccountId
+		       && Name == other.Name
+		       && Code == other.Code
+		       && AccountGroup == other.AccountGroup;
 	}
 
 	public AccountGroupBaseTypesEnum GetAccountType() => AccountGroup.AccountGroupType;

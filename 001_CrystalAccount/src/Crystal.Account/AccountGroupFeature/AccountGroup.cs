@@ -6,11 +6,11 @@ namespace Crystal.Account.AccountGroupFeature;
 
 public class AccountGroup
 {
-    public AccountGroup(string name, string code, AccountGroupBaseTypesEnum accountGroupAccountGroupType)
+    public AccountGroup(string name, string code, AccountGroupBaseTypesEnum accountGroupType)
     {
         Name = name;
         Code = code;
-        this.AccountGroupType = accountGroupAccountGroupType;
+        this.AccountGroupType = accountGroupType;
     }
 
     public ICollection<AccountFeature.Account> Accounts { get; protected set; } = new List<AccountFeature.Account>();

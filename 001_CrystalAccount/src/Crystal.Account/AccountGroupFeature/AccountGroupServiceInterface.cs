@@ -4,5 +4,5 @@ public interface AccountGroupServiceInterface
 {
 	Task Create(AccountGroupCreateDto accountGroupCreateDto);
 
-	Task Update(AccountGroupUpdateDto accountGroupCreateDto);
+	Task Update(AccountGroupUpdateDto accountGroupUpdateDto);
 }

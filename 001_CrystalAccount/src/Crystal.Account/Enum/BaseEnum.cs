@@ -6,10 +6,8 @@ public abstract class BaseEnum : IComparable
 {
     protected BaseEnum(int id, string name)
     {
-        var id1 = id;
-        var name1 = name;
-        Id = id1;
-        Name = name1;
+        Id = id;
+        Name = name;
     }
 
     public string Name { get; }

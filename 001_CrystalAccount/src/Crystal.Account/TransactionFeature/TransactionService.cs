@@ -62,7 +62,7 @@ public class TransactionService(
             await _accountSequenceGeneratorService.GenerateSequenceId($"Voucher{currentFiscalYear.Name}", "ACCOUNT", 1);
 
         var transactionId =
-            await _accountSequenceGeneratorService.GenerateSequenceId("TRANSACTION_ID", "TRANSACTION_GROUP", 1)
+            await _accountSequenceGeneratorService.GenerateSequenceId(Transaction.TransactionKey, Transaction.TransactionGroup, 1)
                 .ConfigureAwait(false);
 
         var transaction = new Transaction(

@@ -6,9 +6,9 @@ namespace Crystal.Account.Dto.Purchase;
 
 public class PurchaseDto
 {
-    public PurchaseDto(long paymentFrom, string transactionDate, string narration, long createdBy)
+    public PurchaseDto(long purchaseFrom, string transactionDate, string narration, long createdBy)
     {
-        PurchaseFrom = paymentFrom;
+        PurchaseFrom = purchaseFrom;
         NepTransactionDate = transactionDate;
         TransactionDate = Crystal.DateConverter.Services.DateConverter.ConvertToAd(transactionDate);
         NepEntryDate = Crystal.DateConverter.Services.DateConverter.ConvertToBs(this.EntryDate);

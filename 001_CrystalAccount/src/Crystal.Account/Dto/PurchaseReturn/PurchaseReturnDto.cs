@@ -6,9 +6,9 @@ namespace Crystal.Account.Dto.PurchaseReturn;
 
 public class PurchaseReturnDto
 {
-    public PurchaseReturnDto(long paymentFrom, string transactionDate, string narration, long createdBy)
+    public PurchaseReturnDto(long purchaseReturnTo, string transactionDate, string narration, long createdBy)
     {
-        this.PurchaseReturnTo = paymentFrom;
+        this.PurchaseReturnTo = purchaseReturnTo;
         this.NepTransactionDate = transactionDate;
         TransactionDate = Crystal.DateConverter.Services.DateConverter.ConvertToAd(transactionDate);
         NepEntryDate = Crystal.DateConverter.Services.DateConverter.ConvertToBs(this.EntryDate);
@@ -28,9 +28,9 @@ public class PurchaseReturnDto
     public IList<PurchaseReturnParticularDto> PurchaseReturnParticularDtos { get; protected set; } =
         new List<PurchaseReturnParticularDto>();
 
-    public void AddPurchaseReturnParticularDto(PurchaseReturnParticularDto PurchaseReturnParticularDto)
+    public void AddPurchaseReturnParticularDto(PurchaseReturnParticularDto purchaseReturnParticularDto)
     {
-        PurchaseReturnParticularDtos.Add(PurchaseReturnParticularDto);
-        Amount += PurchaseReturnParticularDto.PaidAmount;
+        PurchaseReturnParticularDtos.Add(purchaseReturnParticularDto);
+        Amount += purchaseReturnParticularDto.PaidAmount;
     }
 }

@@ -6,9 +6,9 @@ namespace Crystal.Account.Dto.SalesReturn;
 
 public class SalesReturnDto
 {
-    public SalesReturnDto(long paymentFrom, string transactionDate, string narration, long createdBy)
+    public SalesReturnDto(long salesReturnFrom, string transactionDate, string narration, long createdBy)
     {
-        this.SalesReturnFrom = paymentFrom;
+        this.SalesReturnFrom = salesReturnFrom;
         this.NepTransactionDate = transactionDate;
         TransactionDate = Crystal.DateConverter.Services.DateConverter.ConvertToAd(transactionDate);
         NepEntryDate = Crystal.DateConverter.Services.DateConverter.ConvertToBs(this.EntryDate);

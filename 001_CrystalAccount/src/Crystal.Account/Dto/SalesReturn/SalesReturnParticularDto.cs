@@ -4,9 +4,9 @@ namespace Crystal.Account.Dto.SalesReturn;
 
 public class SalesReturnParticularDto
 {
-    public SalesReturnParticularDto(long SalesReturnTo, decimal amount, string chequeNo, string chequeDate)
+    public SalesReturnParticularDto(long salesReturnTo, decimal amount, string chequeNo, string chequeDate)
     {
-        this.SalesReturnTo = SalesReturnTo;
+        this.SalesReturnTo = salesReturnTo;
         this.PaidAmount = amount;
         this.ChequeNo = chequeNo;
         this.ChequeDate = chequeDate;
