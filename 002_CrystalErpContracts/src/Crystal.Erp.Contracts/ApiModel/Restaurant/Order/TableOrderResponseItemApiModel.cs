@@ -142,8 +142,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
 
         public int GetStandardTime()
         {
-            int standardTime = 15;
-            return standardTime;
+            return 15;
         }
 
         public string GetElapsedTime()
