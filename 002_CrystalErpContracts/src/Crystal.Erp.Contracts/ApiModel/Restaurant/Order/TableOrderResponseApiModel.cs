@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.Kot;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.Table;
+using Crystal.Erp.Contracts.Enum.Restaurant;
 
 namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
 {
@@ -41,7 +42,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
             get
             {
                 return OrderItems.Any()
-                    ? OrderItems.Where(x => x.Status == "Cancelled").ToList()
+                    ? OrderItems.Where(x => x.Status == OrderItemStatusType.StatusCancelled).ToList()
                     : [];
             }
             protected set { }
@@ -52,7 +53,7 @@ namespace Crystal.Erp.Contracts.ApiModel.Restaurant.Order
             get
             {
                 return OrderItems.Any()
-                    ? OrderItems.Where(x => x.Status != "Cancelled").ToList()
+                    ? OrderItems.Where(x => x.Status != OrderItemStatusType.StatusCancelled).ToList()
                     : [];
             }
             protected set { }
