@@ -26,7 +26,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
         private async void CancelReasonView_Loaded(object sender, RoutedEventArgs e)
         {
-            await _vm.GetCancelReasonsAsyc();
+            await _vm.GetCancelReasonsAsync();
         }
     }
 
@@ -42,7 +42,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
 
             RefreshCommand = new Command(async () =>
             {
-                await GetCancelReasonsAsyc(refresh: true);
+                await GetCancelReasonsAsync(refresh: true);
             });
             CancelReasonTappedCommand =
                 new Command<CancelReasonResponseApiModel>(reason =>
@@ -62,7 +62,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views
             }
         }
 
-        public async Task GetCancelReasonsAsyc(bool refresh = false)
+        public async Task GetCancelReasonsAsync(bool refresh = false)
         {
             DataLoaded = false;
             if (IsBusy)

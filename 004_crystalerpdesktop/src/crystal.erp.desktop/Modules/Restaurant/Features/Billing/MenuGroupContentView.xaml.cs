@@ -11,10 +11,10 @@ public partial class MenuGroupContentView : UserControl
     public MenuGroupContentView()
     {
         InitializeComponent();
-        Loaded += MenuCategoryContentView_Loaded;
+        Loaded += MenuGroupContentView_Loaded;
     }
 
-    private async void MenuCategoryContentView_Loaded(object sender, RoutedEventArgs e)
+    private async void MenuGroupContentView_Loaded(object sender, RoutedEventArgs e)
     {
         if ((DataContext as MenuGroupContentViewModel) is MenuGroupContentViewModel viewmodel)
         {

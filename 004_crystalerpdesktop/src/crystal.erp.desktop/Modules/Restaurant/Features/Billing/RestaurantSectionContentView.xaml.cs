@@ -11,10 +11,10 @@ public partial class RestaurantSectionContentView : UserControl
     public RestaurantSectionContentView()
     {
         InitializeComponent();
-        Loaded += DepartmentContentView_Loaded;
+        Loaded += RestaurantSectionContentView_Loaded;
     }
 
-    private async void DepartmentContentView_Loaded(object sender, RoutedEventArgs e)
+    private async void RestaurantSectionContentView_Loaded(object sender, RoutedEventArgs e)
     {
         if ((DataContext as RestaurantSectionContentViewModel) is RestaurantSectionContentViewModel viewmodel)
         {

@@ -24,7 +24,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.CancelReason
 
         private async void CancelReasonView_Loaded(object sender, RoutedEventArgs e)
         {
-            await _vm.GetCancelReasonsAsyc();
+            await _vm.GetCancelReasonsAsync();
         }
     }
 
@@ -36,7 +36,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.CancelReason
         public CancelReasonViewModel()
         {
             _cancelReasonStore = App.Resolve<CancelReasonEventDispatcher>();
-            RefreshCommand = new Command(async () => await GetCancelReasonsAsyc(true));
+            RefreshCommand = new Command(async () => await GetCancelReasonsAsync(true));
             CancelReasonTappedCommand = new Command<CancelReasonResponseApiModel>(reason => HandleCancelReasonTapped(reason));
         }
 
@@ -52,7 +52,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.CancelReason
             }
         }
 
-        public async Task GetCancelReasonsAsyc(bool refresh = false)
+        public async Task GetCancelReasonsAsync(bool refresh = false)
         {
             DataLoaded = false;
             if (IsBusy) return;

@@ -12,11 +12,11 @@ public partial class UpdateOrCreateCustomerView : Window
        InitializeComponent();
        
        DataContext = _vm = new(customer, update);
-       Loaded += UpdateCustomerView_Loaded;
+       Loaded += UpdateOrCreateCustomerView_Loaded;
         
     }
 
-    private async void UpdateCustomerView_Loaded(object sender, RoutedEventArgs e)
+    private async void UpdateOrCreateCustomerView_Loaded(object sender, RoutedEventArgs e)
     {
         await _vm.InitializeData();
     }

@@ -16,11 +16,11 @@ namespace crystal.erp.desktop.Modules.Restaurant.Views.Customer
 
             this.DataContext = _vm = new UpdateOrCreateCustomerViewModel(customer, update, -1L);
 
-            this.Loaded += UpdateCustomerView_Loaded;
+            this.Loaded += UpdateOrCreateCustomerView_Loaded;
         }
 
 
-        private async void UpdateCustomerView_Loaded(object sender, RoutedEventArgs e)
+        private async void UpdateOrCreateCustomerView_Loaded(object sender, RoutedEventArgs e)
         {
             await _vm.InitializeData();
         }
