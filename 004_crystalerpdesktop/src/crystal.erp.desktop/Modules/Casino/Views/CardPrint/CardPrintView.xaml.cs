@@ -171,8 +171,8 @@ public partial class CardPrintViewModel : ObservableBase
 
             var largeGuestText = $"{guest.ClassName}";
             var largeGuestTextSize = G.MeasureString(largeGuestText, hugeFont, System.Drawing.PointF.Empty, sf);
-            GraphicsPath gl = new GraphicsPath();
-            gl.AddString(
+            GraphicsPath guestClassPath = new GraphicsPath();
+            guestClassPath.AddString(
                 largeGuestText,       // text to draw
                 hugeFont.FontFamily,  // or any other font family
                 (int)FontStyle.Bold,      // font style (bold, italic, etc.)
@@ -180,8 +180,8 @@ public partial class CardPrintViewModel : ObservableBase
                 new Point((int)(rBorder + 5 - largeGuestTextSize.Width), ySearch),  // location where to draw text
                 new StringFormat());          // set options here (e.g. center alignment)
 
-            G.DrawPath(System.Drawing.Pens.Black, gl);
-            G.FillPath(System.Drawing.Brushes.Goldenrod, gl);
+            G.DrawPath(System.Drawing.Pens.Black, guestClassPath);
+            G.FillPath(System.Drawing.Brushes.Goldenrod, guestClassPath);
 
             var fullNameText = $"{guest.Name}";
             var fullNameTextSize = G.MeasureString(fullNameText, mediumFont, System.Drawing.Point.Empty, sf);
@@ -201,8 +201,8 @@ public partial class CardPrintViewModel : ObservableBase
                 website = Properties.Settings.Default.CompanyWebsite;
             }
 
-            var wz = G.MeasureString(website, smallFont, PointF.Empty, sf);
-            G.DrawString(website, smallFont, whiteBrush, new Point((int)(rBorder - wz.Width), yNumber));
+            var websiteSize = G.MeasureString(website, smallFont, PointF.Empty, sf);
+            G.DrawString(website, smallFont, whiteBrush, new Point((int)(rBorder - websiteSize.Width), yNumber));
 
             FrontCardImageSource = ImageHelpers.BitmapToImageSource(bmp);
 
