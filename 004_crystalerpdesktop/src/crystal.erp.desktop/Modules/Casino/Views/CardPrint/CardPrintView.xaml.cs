@@ -125,7 +125,7 @@ public partial class CardPrintViewModel : ObservableBase
         var _dpi = 150;
 
         using var backgroundImage = Image.FromFile(background);
-        var bkbmp = ImageHelpers.ResizeImage(backgroundImage, 1004, 638);
+        var bkbmp = ImageHelpers.ResizeImage(backgroundImage, size.Width, size.Height);
         var bmp = new Bitmap(bkbmp, size.Width, size.Height);
         bmp.SetResolution(_dpi, _dpi);
 
@@ -225,7 +225,7 @@ public partial class CardPrintViewModel : ObservableBase
         var _dpi = 150;
 
         using var backgroundImage = Image.FromFile(background);
-        var bkBmp = ImageHelpers.ResizeImage(backgroundImage, 1004, 638);
+        var bkBmp = ImageHelpers.ResizeImage(backgroundImage, size.Width, size.Height);
         var bmp = new Bitmap(bkBmp, size.Width, size.Height);
         bmp.SetResolution(_dpi, _dpi);
 

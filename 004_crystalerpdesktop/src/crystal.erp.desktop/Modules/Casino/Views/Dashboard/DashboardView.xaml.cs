@@ -2,6 +2,7 @@ using Crystal.ERP.Desktop.Helpers;
 
 using crystal.erp.desktop.Helpers;
 using crystal.erp.desktop.Modules.Casino.EventDispatchers;
+using crystal.erp.desktop.Modules.Casino.Views.CardPrint;
 using crystal.erp.desktop.Modules.Casino.Views.GuestList;
 using crystal.erp.desktop.Properties;
 using crystal.erp.desktop.Views;
@@ -52,8 +53,8 @@ public class DashboardViewModel : ObservableBase
     {
         try
         {
-            FileHelpers.DeleteFolderContents("CASINO_CARD_IMAGES");
-            FileHelpers.DeleteFile("COMPANY_LOGO.png");
+            FileHelpers.DeleteFolderContents(CardPrintViewModel.CASINO_CARD_IMAGES_ROOT_PATH);
+            FileHelpers.DeleteFile(CardPrintViewModel.COMPANY_LOGO);
             App.Notification.Show("Cache Cleared!", Notification.Wpf.NotificationType.Success);
         }
         catch (Exception ex)

@@ -40,8 +40,8 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Dashboard
         public ObservableCollection<ComboPair> TableStatus { get; set; } = new()
         {
             new ComboPair("All", "all"),
-            new ComboPair("Reserved", "RESERVED"),
-            new ComboPair("Vacant", "NOTRESERVED")
+            new ComboPair("Reserved", RestaurantTable.ReservationStatusActive),
+            new ComboPair("Vacant", RestaurantTable.ReservationStatusInactive)
         };
         public bool ShowDepartments
         {
