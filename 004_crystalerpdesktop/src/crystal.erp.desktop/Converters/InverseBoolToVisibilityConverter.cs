@@ -7,7 +7,7 @@ namespace crystal.erp.desktop.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return ((value is bool b && b)) ? Visibility.Collapsed : (object)Visibility.Visible;
+            return ((value is bool b && b)) ? Visibility.Collapsed : Visibility.Visible;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -10,7 +10,7 @@ using Crystal.Erp.Contracts.ApiModel.Restaurant.OrderItem;
 using Crystal.Erp.Contracts.ApiModel.Restaurant.OrderItemCancellation;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using UnityContainerExtensions = Unity.UnityContainerExtensions;
+using Unity;
 using Unity.Resolution;
 
 namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetail
@@ -40,7 +40,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Features.Billing.OrderItemDetai
             SplitAddRemarksCommand = new Command<OrderItemViewModel>((item) => HandleSplitAddRemarks(item));
 
             _splitAddRemarksStore = App.Resolve<SplitAddRemarksEventDispatcher>();
-            _tableOrderStore = UnityContainerExtensions.Resolve<TableOrderEventDispatcher>(App.Container, $"Table{_tableId}");
+            _tableOrderStore = App.Container.Resolve<TableOrderEventDispatcher>($"Table{_tableId}");
             _cancelReasonStore = App.Resolve<CancelReasonEventDispatcher>();
 
             _splitAddRemarksStore.Splitted += _splitAddRemarksStore_Splitted;
