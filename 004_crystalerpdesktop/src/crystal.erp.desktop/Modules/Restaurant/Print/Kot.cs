@@ -242,11 +242,11 @@ public class Kot
         {
             Location = new Point(billPrinterExtension.LeftMargin, billPrinterExtension.CurrentY),
         };
-        var heightQty = (int)billPrinterExtension.G.MeasureString(menuCourseHeader, billPrinterExtension.TextFont,150, StringFormat.GenericTypographic).Height;
-        rectMenuCourseName.Size = new Size(150,heightQty);
+        var heightMenuCourseName = (int)billPrinterExtension.G.MeasureString(menuCourseHeader, billPrinterExtension.TextFont,150, StringFormat.GenericTypographic).Height;
+        rectMenuCourseName.Size = new Size(150,heightMenuCourseName);
         
         billPrinterExtension.G.DrawString(menuCourseHeader,billPrinterExtension.TextFont,Brushes.Black,rectMenuCourseName);
-        billPrinterExtension.CurrentY += heightQty;
+        billPrinterExtension.CurrentY += heightMenuCourseName;
     }
 
     protected void PrintRow(string item, decimal quantity, string remarks)

@@ -149,77 +149,77 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
         private void PrintMenuItem(string item, decimal qty, decimal rate, decimal amount)
         {
             //print item name 
-            RectangleF rectF1 = new RectangleF
+            RectangleF rectItem = new RectangleF
             {
                 Location = new Point(@x: _billPrinterExtension.LeftMargin + 5, y: _billPrinterExtension.CurrentY)
             };
-            int height2 = (int)_billPrinterExtension.G.MeasureString(item, _billPrinterExtension.TextFont, ParticularWidth, StringFormat.GenericTypographic).Height;
+            int heightItem = (int)_billPrinterExtension.G.MeasureString(item, _billPrinterExtension.TextFont, ParticularWidth, StringFormat.GenericTypographic).Height;
 
-            rectF1.Size = new Size(ParticularWidth, height2);
+            rectItem.Size = new Size(ParticularWidth, heightItem);
 
-            _billPrinterExtension.G.DrawString(item, _billPrinterExtension.TextFont, Brushes.Black, rectF1);
+            _billPrinterExtension.G.DrawString(item, _billPrinterExtension.TextFont, Brushes.Black, rectItem);
 
             int xposition = ParticularWidth + 6;
 
 
             //print qty 
-            RectangleF rectF2 = new RectangleF
+            RectangleF rectQty = new RectangleF
             {
                 Location = new Point(@x: xposition, y: _billPrinterExtension.CurrentY)
             };
 
-            int height4 = (int)_billPrinterExtension.G.MeasureString(qty.ToString("F1"), _billPrinterExtension.TextFont, QtyWidth, StringFormat.GenericTypographic).Height;
+            int heightQty = (int)_billPrinterExtension.G.MeasureString(qty.ToString("F1"), _billPrinterExtension.TextFont, QtyWidth, StringFormat.GenericTypographic).Height;
 
-            rectF2.Size = new Size(QtyWidth, height4);
+            rectQty.Size = new Size(QtyWidth, heightQty);
 
             _billPrinterExtension.G.DrawString(
-                qty.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectF2);
+                qty.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectQty);
 
             //print rate 
             xposition = xposition + 10 + 6;
-            RectangleF rectF3 = new RectangleF
+            RectangleF rectRate = new RectangleF
             {
                 Location = new Point(@x: xposition, y: _billPrinterExtension.CurrentY)
             };
 
-            int height5 = (int)_billPrinterExtension.G.MeasureString(rate.ToString("F1"), _billPrinterExtension.TextFont, RateWidth, StringFormat.GenericTypographic).Height;
+            int heightRate = (int)_billPrinterExtension.G.MeasureString(rate.ToString("F1"), _billPrinterExtension.TextFont, RateWidth, StringFormat.GenericTypographic).Height;
 
-            rectF3.Size = new Size(RateWidth, height5);
+            rectRate.Size = new Size(RateWidth, heightRate);
 
             _billPrinterExtension.G.DrawString(
-                rate.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectF3);
+                rate.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectRate);
 
             //print amount 
             int xAmountPosition = ParticularWidth + RateWidth + QtyWidth + 5;
-            RectangleF rectF4 = new RectangleF
+            RectangleF rectAmount = new RectangleF
             {
                 Location = new Point(@x: xAmountPosition, y: _billPrinterExtension.CurrentY)
             };
-            int height6 = (int)_billPrinterExtension.G.MeasureString(amount.ToString("F1"), _billPrinterExtension.TextFont, AmtWidth, StringFormat.GenericTypographic).Height;
+            int heightAmount = (int)_billPrinterExtension.G.MeasureString(amount.ToString("F1"), _billPrinterExtension.TextFont, AmtWidth, StringFormat.GenericTypographic).Height;
 
-            rectF4.Size = new Size(AmtWidth, height6);
+            rectAmount.Size = new Size(AmtWidth, heightAmount);
 
             _billPrinterExtension.G.DrawString(
-                amount.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectF4);
+                amount.ToString("F1"), _billPrinterExtension.TextFont, Brushes.Black, rectAmount);
 
 
-            _billPrinterExtension.CurrentY += height2;
+            _billPrinterExtension.CurrentY += heightItem;
         }
 
         private void PrintSectionHeader(string menuCourseHeader)
         {
-            RectangleF rectF1 = new RectangleF
+            RectangleF rectHeader = new RectangleF
             {
                 Location = new Point(_billPrinterExtension.LeftMargin, _billPrinterExtension.CurrentY)
             };
-            int height2 = (int)_billPrinterExtension.G.MeasureString(menuCourseHeader, _billPrinterExtension.TextFont, ParticularWidth, StringFormat.GenericTypographic).Height;
+            int heightHeader = (int)_billPrinterExtension.G.MeasureString(menuCourseHeader, _billPrinterExtension.TextFont, ParticularWidth, StringFormat.GenericTypographic).Height;
 
-            rectF1.Size = new Size(ParticularWidth, height2);
+            rectHeader.Size = new Size(ParticularWidth, heightHeader);
 
-            _billPrinterExtension.G.DrawString(menuCourseHeader, _billPrinterExtension.TextFont, Brushes.Black, rectF1);
+            _billPrinterExtension.G.DrawString(menuCourseHeader, _billPrinterExtension.TextFont, Brushes.Black, rectHeader);
 
 
-            _billPrinterExtension.CurrentY += height2;
+            _billPrinterExtension.CurrentY += heightHeader;
         }
 
         protected void DrawTableTitle()
