@@ -101,38 +101,38 @@ public class CashierReport
         }
     }
 
-    protected void PrintRow(string p, decimal q, decimal r, decimal a)
+    protected void PrintRow(string item, decimal quantity, decimal rate, decimal amount)
     {
         int maxRowHeight = 1, lineStartPos = billPrinterExtension.LeftMargin;
 
         //Print Particular
-        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount(p.ToString(), particularWidth);
-        billPrinterExtension.G.DrawString(p, billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
+        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount(item.ToString(), particularWidth);
+        billPrinterExtension.G.DrawString(item, billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
                         new Rectangle(lineStartPos, billPrinterExtension.CurrentY, particularWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));
 
         maxRowHeight = billPrinterExtension.PrintedRowCount;
 
         //Print Quantity
-        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{q:#0}", qtyWidth);
+        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{quantity:#0}", qtyWidth);
         lineStartPos += particularWidth;
 
-        billPrinterExtension.G.DrawString($"{q:#0}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
+        billPrinterExtension.G.DrawString($"{quantity:#0}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
                         new Rectangle(lineStartPos, billPrinterExtension.CurrentY, qtyWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));
 
         //Print Rate
-        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{r:0.00}", rateWidth);
+        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{rate:0.00}", rateWidth);
         lineStartPos += qtyWidth + 2;
         if (maxRowHeight < billPrinterExtension.PrintedRowCount)
             maxRowHeight = billPrinterExtension.PrintedRowCount;
-        billPrinterExtension.G.DrawString($"{r:0.00}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
+        billPrinterExtension.G.DrawString($"{rate:0.00}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
                         new Rectangle(lineStartPos, billPrinterExtension.CurrentY, rateWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));
 
         //Print Value
-        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{a:0.00}", amtWidth);
+        billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{amount:0.00}", amtWidth);
         if (maxRowHeight < billPrinterExtension.PrintedRowCount)
             maxRowHeight = billPrinterExtension.PrintedRowCount;
         lineStartPos += rateWidth + 2;
-        billPrinterExtension.G.DrawString($"{a:0.00}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
+        billPrinterExtension.G.DrawString($"{amount:0.00}", billPrinterExtension.TextFont, billPrinterExtension.DefaultBrush,
                         new Rectangle(lineStartPos, billPrinterExtension.CurrentY, amtWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));
 
         //Move to next Row

@@ -117,45 +117,45 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             }
         }
 
-        protected void PrintRow(string p, decimal q, decimal r, decimal a)
+        protected void PrintRow(string item, decimal quantity, decimal rate, decimal amount)
         {
             int height = 1;
 
             int x = this.billPrinterExtension.LeftMargin;
 
-            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount(p.ToString(), particularWidth);
+            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount(item.ToString(), particularWidth);
             billPrinterExtension.G.DrawString(
-                p,
+                item,
                 billPrinterExtension.TextFont,
                 billPrinterExtension.DefaultBrush,
                 new Rectangle(x, billPrinterExtension.CurrentY, particularWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount)
                 );
             height = billPrinterExtension.PrintedRowCount;
 
-            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{q.ToString("#0")}", qtyWidth);
+            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{quantity.ToString("#0")}", qtyWidth);
             x += particularWidth;
             billPrinterExtension.G.DrawString(
-                 $"{q.ToString("#0")}",
+                 $"{quantity.ToString("#0")}",
                  billPrinterExtension.TextFont,
                  billPrinterExtension.DefaultBrush,
                  new Rectangle(x, billPrinterExtension.CurrentY, qtyWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount)
                  );
 
-            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{r.ToString("0.00")}", rateWidth);
+            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{rate.ToString("0.00")}", rateWidth);
             x += qtyWidth + 2;
             if (height < billPrinterExtension.PrintedRowCount) { height = billPrinterExtension.PrintedRowCount; };
             billPrinterExtension.G.DrawString(
-                $"{r.ToString("0.00")}",
+                $"{rate.ToString("0.00")}",
                 billPrinterExtension.TextFont,
                 billPrinterExtension.DefaultBrush,
                 new Rectangle(x, billPrinterExtension.CurrentY,
                 rateWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));
 
-            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{a.ToString("0.00")}", amtWidth);
+            billPrinterExtension.PrintedRowCount = billPrinterExtension.GetRowCount($"{amount.ToString("0.00")}", amtWidth);
             if (height < billPrinterExtension.PrintedRowCount) { height = billPrinterExtension.PrintedRowCount; };
             x += rateWidth + 2;
             billPrinterExtension.G.DrawString(
-                $"{a.ToString("0.00")}",
+                $"{amount.ToString("0.00")}",
                 billPrinterExtension.TextFont,
                 billPrinterExtension.DefaultBrush,
                 new Rectangle(x, billPrinterExtension.CurrentY, amtWidth, billPrinterExtension.LineHeight * billPrinterExtension.PrintedRowCount));

@@ -172,34 +172,34 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             _billPrinterExtension.Offset(1);
         }
 
-        protected void PrintRow(string p, decimal q, decimal r, decimal a)
+        protected void PrintRow(string item, decimal quantity, decimal rate, decimal amount)
         {
             int x = _billPrinterExtension.LeftMargin;
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(p.ToString(), ParticularWidth);
-            _billPrinterExtension.G.DrawString(p, _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, ParticularWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
-            var temp = _billPrinterExtension.PrintedRowCount;
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(item.ToString(), ParticularWidth);
+            _billPrinterExtension.G.DrawString(item, _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, ParticularWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
+            var maxRowCounter = _billPrinterExtension.PrintedRowCount;
 
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0}", q.ToString("#0")), QtyWidth);
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0}", quantity.ToString("#0")), QtyWidth);
             x += ParticularWidth;
-            _billPrinterExtension.G.DrawString(string.Format("{0}", q.ToString("#0")), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, QtyWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
+            _billPrinterExtension.G.DrawString(string.Format("{0}", quantity.ToString("#0")), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, QtyWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0:0.00}", r), RateWidth);
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0:0.00}", rate), RateWidth);
             x = x + QtyWidth + 2;
-            if (temp < _billPrinterExtension.PrintedRowCount)
+            if (maxRowCounter < _billPrinterExtension.PrintedRowCount)
             {
-                temp = _billPrinterExtension.PrintedRowCount;
+                maxRowCounter = _billPrinterExtension.PrintedRowCount;
             }
 
-            _billPrinterExtension.G.DrawString(string.Format("{0:0.00}", r), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, RateWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0:0.00}", a), AmtWidth);
-            if (temp < _billPrinterExtension.PrintedRowCount)
+            _billPrinterExtension.G.DrawString(string.Format("{0:0.00}", rate), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, RateWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount(string.Format("{0:0.00}", amount), AmtWidth);
+            if (maxRowCounter < _billPrinterExtension.PrintedRowCount)
             {
-                temp = _billPrinterExtension.PrintedRowCount;
+                maxRowCounter = _billPrinterExtension.PrintedRowCount;
             }
             x = x + RateWidth + 2;
-            _billPrinterExtension.G.DrawString(string.Format("{0:0.00}", a), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, AmtWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
+            _billPrinterExtension.G.DrawString(string.Format("{0:0.00}", amount), _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush, new System.Drawing.Rectangle(x, _billPrinterExtension.CurrentY, AmtWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
-            _billPrinterExtension.Offset(temp);
+            _billPrinterExtension.Offset(maxRowCounter);
         }
 
         public void Dispose()

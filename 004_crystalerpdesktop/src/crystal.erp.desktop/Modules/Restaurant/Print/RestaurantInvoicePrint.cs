@@ -224,24 +224,24 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
             _billPrinterExtension.Offset(1);
         }
 
-        protected void PrintRow(string p, decimal q, decimal r, decimal a)
+        protected void PrintRow(string item, decimal quantity, decimal rate, decimal amount)
         {
             int x = _billPrinterExtension.LeftMargin;
             _billPrinterExtension.PrintedRowCount =
-                _billPrinterExtension.GetRowCount(p.ToString(), ParticularWidth);
-            _billPrinterExtension.G.DrawString(p, _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush,
+                _billPrinterExtension.GetRowCount(item.ToString(), ParticularWidth);
+            _billPrinterExtension.G.DrawString(item, _billPrinterExtension.TextFont, _billPrinterExtension.DefaultBrush,
                 new Rectangle(x, _billPrinterExtension.CurrentY, ParticularWidth, _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
             int maxRowCounter = _billPrinterExtension.PrintedRowCount;
 
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{q.ToString("#0")}", QtyWidth);
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{quantity.ToString("#0")}", QtyWidth);
             x += ParticularWidth;
-            _billPrinterExtension.G.DrawString($"{q.ToString("#0")}", _billPrinterExtension.TextFont,
+            _billPrinterExtension.G.DrawString($"{quantity.ToString("#0")}", _billPrinterExtension.TextFont,
                 _billPrinterExtension.DefaultBrush,
                 new Rectangle(x, _billPrinterExtension.CurrentY, QtyWidth,
                     _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{r:0.0}", RateWidth);
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{rate:0.0}", RateWidth);
             x = x + QtyWidth + 2;
 
             if (maxRowCounter < _billPrinterExtension.PrintedRowCount)
@@ -249,11 +249,11 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
                 maxRowCounter = _billPrinterExtension.PrintedRowCount;
             }
 
-            _billPrinterExtension.G.DrawString($"{r:0.0}", _billPrinterExtension.TextFont,
+            _billPrinterExtension.G.DrawString($"{rate:0.0}", _billPrinterExtension.TextFont,
                 _billPrinterExtension.DefaultBrush, new Rectangle(x, _billPrinterExtension.CurrentY, RateWidth,
                     _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
-            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{a:0.0}", AmtWidth);
+            _billPrinterExtension.PrintedRowCount = _billPrinterExtension.GetRowCount($"{amount:0.0}", AmtWidth);
 
             if (maxRowCounter < _billPrinterExtension.PrintedRowCount)
             {
@@ -262,7 +262,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
 
             x = x + RateWidth + 2;
 
-            _billPrinterExtension.G.DrawString($"{a:0.0}", _billPrinterExtension.TextFont,
+            _billPrinterExtension.G.DrawString($"{amount:0.0}", _billPrinterExtension.TextFont,
                 _billPrinterExtension.DefaultBrush, new Rectangle(x, _billPrinterExtension.CurrentY, AmtWidth,
                                         _billPrinterExtension.LineHeight * _billPrinterExtension.PrintedRowCount));
 
