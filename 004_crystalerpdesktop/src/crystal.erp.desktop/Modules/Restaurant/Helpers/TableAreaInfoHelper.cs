@@ -15,9 +15,7 @@ namespace crystal.erp.desktop.Modules.Restaurant.Helpers
                     return null;
                 }
 
-                var table = cafeTables.Result.FirstOrDefault(x => x.TableId == tableId);
-
-                return table;
+                return cafeTables.Result.FirstOrDefault(x => x.TableId == tableId);
             }
             catch
             {

@@ -543,8 +543,8 @@ public partial class BillingViewModel : ObservableBase
 
             decimal total = o.OrderTotal;
 
-            decimal tmpTax = (total / 1.13m);
-            decimal tax = decimal.Round(tmpTax * 0.13m, decimals: 0);
+            decimal taxableAmount = (total / 1.13m);
+            decimal tax = decimal.Round(taxableAmount * 0.13m, decimals: 0);
 
             CustomerName = o.CustomerName;
             OrderId = o.TableOrderId;
@@ -624,8 +624,8 @@ public partial class BillingViewModel : ObservableBase
     {
         decimal total = OrderMenuCourseItems.Sum(x => x.OrderItems.Sum(y => y.Amount));
 
-        decimal tmpTax = total / 1.13m;
-        decimal tax = decimal.Round(tmpTax * 0.13m, decimals: 0);
+        decimal taxableAmount = total / 1.13m;
+        decimal tax = decimal.Round(taxableAmount * 0.13m, decimals: 0);
 
         Tax = decimal.Round(tax, decimals: 2);
         SubTotal = decimal.Round(total - tax, 2);
