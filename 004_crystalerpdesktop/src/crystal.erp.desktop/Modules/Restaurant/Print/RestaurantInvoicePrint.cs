@@ -52,8 +52,8 @@ namespace crystal.erp.desktop.Modules.Restaurant.Print
 
             Doc = new PrintDocument();
             Doc.PrinterSettings.PrintToFile = false;
-            var p = new StandardPrintController();
-            Doc.PrintController = p;
+            var printController = new StandardPrintController();
+            Doc.PrintController = printController;
             Doc.PrintPage += PrintPage;
         }
 
